@@ -9,7 +9,6 @@ namespace ObmeRen
     using System.IO;
 
     using static CaptureUtils;
-    using static SC_ENUMS;
 
     /// <summary>
     /// Displays the Agent part of the GUI control.

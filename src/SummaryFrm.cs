@@ -6,7 +6,6 @@ using System.Linq;
 using System.Net;
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
-using static CaptureClient.SystemStateExtractor;
 
 namespace ObmeRen
 {

@@ -7,15 +7,11 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using Windows.UI.Popups;
-using Windows.UI.ViewManagement;
 using System.Text.RegularExpressions;
 
 using MessageDialog = System.Windows.Forms.MessageBox;
-using Windows.Data.Xml.Dom;
 
 using System.Web;
-using Windows.UI.Notifications;
 using System.Drawing.Text;
 using ObmeRen.Properties;
 using Application = System.Windows.Forms.Application;

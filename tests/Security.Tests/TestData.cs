@@ -1,0 +1,163 @@
+using System;
+using System.Data.SQLite;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using ObmeRen;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Security.Tests
+{
+    /// <summary>
+    /// Writes the service's databases in the GUI folder, as the service would.
+    /// </summary>
+    public static class TestData
+    {
+        public static string Dir { get { return CaptureUtils.getGuiDirectory(); } }
+
+        public static void Exec(string db, string sql, params object[] values)
+        {
+            using (SQLiteConnection con = new SQLiteConnection("Data Source=" + Path.Combine(Dir, db)))
+            {
+                con.Open();
+                using (SQLiteCommand cmd = con.CreateCommand())
+                {
+                    cmd.CommandText = File.ReadAllText(Path.Combine(Dir, "schema.sql"));
+                    cmd.ExecuteNonQuery();
+                }
+                if (sql == "")
+                {
+                    return;
+                }
+                using (SQLiteTransaction tr = con.BeginTransaction())
+                using (SQLiteCommand cmd = con.CreateCommand())
+                {
+                    cmd.CommandText = sql;
+                    for (int i = 0; i < values.Length; i++)
+                    {
+                        cmd.Parameters.AddWithValue("@p" + i, values[i]);
+                    }
+                    cmd.ExecuteNonQuery();
+                    tr.Commit();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Replaces the whole key/value table of config.db or agents.db in one transaction; the
+        /// arguments are key, value pairs.
+        /// </summary>
+        public static void SetGeneral(string db, params object[] keyValues)
+        {
+            string sql = "DELETE FROM general;";
+            for (int i = 0; i < keyValues.Length; i += 2)
+            {
+                sql += string.Format(" INSERT INTO general (key, value) VALUES (@p{0}, @p{1});", i, i + 1);
+            }
+            Exec(db, sql, keyValues);
+        }
+
+        public static readonly object[] RegisteredConfig =
+        {
+            "TenantName", "Test Tenant", "TenantID", "T-100", "DeviceID", "D-200", "InstallToken", "tok",
+            "PolicyName", "Default Policy", "TopLevelClientError", 0, "ConsoleOffline", 0, "WebsocketConnected", 1,
+            "FailedRegister", 0, "LicenseExpiration", 32535215999L, "LastPolicyUpdateTime", 1700000000,
+        };
+
+        public static readonly object[] ProtectedAgents =
+        {
+            "EnforcedSentinelOneNextGenAVAgent", "Threat Agent 4.1", "NextGenAvInstalled", 1, "NextGenAvEnforcedSecurity", 1,
+            "NextGenAvRunning", 1, "NextGenAvDisabled", 0, "NextGenAvSelfProtection", 1, "NextGenAvActiveThreat", 1,
+            "MitigationMode", "protect", "MitigationModeSuspicious", "detect", "NextGenAvPolicyName", "Threat Policy",
+            "NextGenAvPolicyTS", 1700000000, "TopLevelSSLError", 0, "SSLCertNameList", "Root CA", "SSLCertUpdateTS", "1700000000",
+        };
+
+        public static T[] Concat<T>(T[] first, params T[] more) { return first.Concat(more).ToArray(); }
+
+        /// <summary>
+        /// Polls until the condition holds, pumping this thread's messages; false after the timeout.
+        /// </summary>
+        public static bool WaitFor(Func<bool> condition, int seconds = 20)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (sw.Elapsed.TotalSeconds < seconds)
+            {
+                try
+                {
+                    if (condition())
+                    {
+                        return true;
+                    }
+                }
+                catch (Exception) { }
+                Application.DoEvents();
+                Thread.Sleep(100);
+            }
+            return false;
+        }
+    }
+
+    /// <summary>
+    /// The main window as Program.Main builds it, running its own message loop, over databases
+    /// that start as a registered device.
+    /// </summary>
+    public class MainWindow : IDisposable
+    {
+        public Form1 Form;
+
+        public MainWindow()
+        {
+            foreach (string db in new[] { "config.db", "agents.db", "threats.db", "cfcevents.db", "gui_requests.txt", "gui_com.txt" })
+            {
+                File.Delete(Path.Combine(TestData.Dir, db));
+            }
+            TestData.SetGeneral("config.db", TestData.RegisteredConfig);
+            TestData.SetGeneral("agents.db", TestData.ProtectedAgents);
+            TestData.Exec("threats.db", "");
+            TestData.Exec("cfcevents.db", "");
+
+            ManualResetEvent ready = new ManualResetEvent(false);
+            Thread ui = new Thread(() =>
+            {
+                Program.gMainForm = Form = new Form1();
+                Form.setup(false);
+                ready.Set();
+                Application.Run(Form);
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            ready.WaitOne();
+        }
+
+        public T OnUi<T>(Func<T> f) { return (T)Form.Invoke(f); }
+
+        public T Find<T>(string name = null) where T : Control
+        {
+            return OnUi(() => All(Form).OfType<T>().FirstOrDefault(c => name == null || c.Name == name));
+        }
+
+        public string TextOf(Control c) { return OnUi(() => c.Text); }
+
+        public static System.Collections.Generic.IEnumerable<Control> All(Control root)
+        {
+            foreach (Control c in root.Controls)
+            {
+                yield return c;
+                foreach (Control d in All(c))
+                {
+                    yield return d;
+                }
+            }
+        }
+
+        public void Dispose() { }
+    }
+
+    [CollectionDefinition("MainWindow")]
+    public class MainWindowCollection : ICollectionFixture<MainWindow> { }
+}
