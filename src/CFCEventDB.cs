@@ -448,9 +448,8 @@ namespace ObmeRen
                                             if (showPopup)
                                             {
                                                 // blockedCat is the raw low mask only for category
-                                                // reasons. For other reasons getBlockedReason leaves
-                                                // it at -1.
-                                                if ((blockedCat & GUI_MALWARE_CAT_BIT) == GUI_MALWARE_CAT_BIT)
+                                                // reasons; for other reasons it is -1 and not read.
+                                                if (reason == ((int)WEB_CF_REASON.REASON_UNAUNTHOIZED_CAT) && (blockedCat & GUI_MALWARE_CAT_BIT) == GUI_MALWARE_CAT_BIT)
                                                 {
                                                     item.showPopupMalware = true;
                                                     item.showPopupHTTP = false;

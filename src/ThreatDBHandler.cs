@@ -821,12 +821,8 @@ namespace ObmeRen
                                             if (resultStr != "")
                                             {
 
-                                                string sha = "";
-                                                string fileType = "";
                                                 bool isDone = false;
                                                 action = parseATPResults(actionType, resultStr, status, ref atpInfo, ref isDone);
-                                                atpInfo.sha = sha;
-                                                atpInfo.fileType = fileType;
                                                 atpInfo.isDone = isDone;
                                                 // Action 10 marks the entry blocked and action 3
                                                 // marks it quarantined. A quarantined ATP entry is
