@@ -863,6 +863,7 @@ namespace ObmeRen
             {
                 return;
             }
+            m_dashCpy.checkAndShowRebootDialog(false, false, true);
         }
     }
 }

@@ -966,6 +966,10 @@ namespace ObmeRen
             {
                 ThreatProctionAgent.showPendingReboot();
             }
+            else if (m_dbHandler.userActionList != null && m_dbHandler.userActionList[0] != "")
+            {
+                ThreatProctionAgent.updateUserAct(m_dbHandler.userActionList);
+            }
             else
             {
                 ThreatProctionAgent.hidePendingReboot();

@@ -307,13 +307,10 @@ namespace ObmeRen
             }
         }
 
-        // The reboot prompts come up when config.db asks for a reboot.
+        // The reboot prompts come up, or re-arm, as config.db asks for a reboot.
         private int configChanged(string unused)
         {
-            if (m_dbHandler.isThreatProtectionRebootNeeded || m_dbHandler.isS1UninstallRebootNeed)
-            {
-                runOnUiThread(() => dashboard.checkAndShowRebootDialog());
-            }
+            runOnUiThread(() => dashboard.checkAndShowRebootDialog());
             return 0;
         }
 

@@ -546,8 +546,7 @@ namespace ObmeRen
             }
             else
             {
-                // With five rows or fewer the list has a fixed height of 390 and unbounded width.
-                maxSize.Width = int.MaxValue;
+                // With five rows or fewer the list has a fixed height of 390 and the form's width.
                 maxSize.Height = WEB_CF_ITEM_LIST_HEIGHT;
                 this.m_bigSize = false;
             }
@@ -588,7 +587,6 @@ namespace ObmeRen
             }
             else
             {
-                maxSize.Width = int.MaxValue;
                 maxSize.Height = WEB_CF_ITEM_LIST_HEIGHT;
             }
 
