@@ -3,6 +3,7 @@ using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using ObmeRen;
@@ -142,6 +143,22 @@ namespace Security.Tests
         }
 
         public string TextOf(Control c) { return OnUi(() => c.Text); }
+
+        /// <summary>
+        /// A user's click on the control, raised on the UI thread.
+        /// </summary>
+        public void Click(Control c)
+        {
+            MethodInfo onClick = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
+            Form.BeginInvoke((MethodInvoker)(() => onClick.Invoke(c, new object[] { EventArgs.Empty })));
+        }
+
+        // The lines the program has sent to the service so far.
+        public static string[] Requests()
+        {
+            string file = CaptureUtils.getGuiRequestFile();
+            return File.Exists(file) ? File.ReadAllLines(file) : new string[0];
+        }
 
         public static System.Collections.Generic.IEnumerable<Control> All(Control root)
         {
