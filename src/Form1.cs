@@ -184,7 +184,7 @@ namespace ObmeRen
         public void setup(bool showWindow)
         {
             m_allowShow = showWindow;
-            CreateHandle();
+            createHandles(this);
 
             statusMenuItem = new ToolStripMenuItem("") { Enabled = false };
             ContextMenuStrip trayMenu = new ContextMenuStrip();
@@ -210,6 +210,19 @@ namespace ObmeRen
             m_comWatcher.Created += new FileSystemEventHandler(this.comFileChanged);
             m_comWatcher.EnableRaisingEvents = true;
             comFileChanged(null, null);
+        }
+
+        /// <summary>
+        /// Every control gets its handle on this thread, hidden ones too, so a screen updated from
+        /// a database thread marshals to this one instead of creating its handle there.
+        /// </summary>
+        private static void createHandles(Control control)
+        {
+            IntPtr handle = control.Handle;
+            foreach (Control child in control.Controls)
+            {
+                createHandles(child);
+            }
         }
 
         protected override void SetVisibleCore(bool value)

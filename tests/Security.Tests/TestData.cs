@@ -77,7 +77,27 @@ namespace Security.Tests
             "NextGenAvPolicyTS", 1700000000, "TopLevelSSLError", 0, "SSLCertNameList", "Root CA", "SSLCertUpdateTS", "1700000000",
         };
 
-        public static T[] Concat<T>(T[] first, params T[] more) { return first.Concat(more).ToArray(); }
+        /// <summary>
+        /// The key, value pairs with each changed key set to its new value, or added.
+        /// </summary>
+        public static object[] With(object[] pairs, params object[] changes)
+        {
+            var list = pairs.ToList();
+            for (int i = 0; i < changes.Length; i += 2)
+            {
+                int at = list.IndexOf(changes[i]);
+                if (at >= 0 && at % 2 == 0)
+                {
+                    list[at + 1] = changes[i + 1];
+                }
+                else
+                {
+                    list.Add(changes[i]);
+                    list.Add(changes[i + 1]);
+                }
+            }
+            return list.ToArray();
+        }
 
         /// <summary>
         /// Polls until the condition holds, pumping this thread's messages; false after the timeout.
@@ -103,7 +123,7 @@ namespace Security.Tests
     }
 
     /// <summary>
-    /// The main window as Program.Main builds it, running its own message loop, over databases
+    /// The main window as Program.Main builds it for "show", running its own message loop, over databases
     /// that start as a registered device.
     /// </summary>
     public class MainWindow : IDisposable
@@ -125,7 +145,7 @@ namespace Security.Tests
             Thread ui = new Thread(() =>
             {
                 Program.gMainForm = Form = new Form1();
-                Form.setup(false);
+                Form.setup(true);
                 ready.Set();
                 Application.Run(Form);
             });
@@ -136,6 +156,9 @@ namespace Security.Tests
         }
 
         public T OnUi<T>(Func<T> f) { return (T)Form.Invoke(f); }
+
+        // The user has the window open (another test may have closed it to the tray).
+        public void Show() { OnUi(() => { Form.Show(); return 0; }); }
 
         public T Find<T>(string name = null) where T : Control
         {
