@@ -53,16 +53,16 @@ namespace Security.Tests
             Action<Action, Type, string> check = (handler, screen, caption) =>
             {
                 m_win.OnUi(() => { handler(); return 0; });
-                Control front = m_win.OnUi(() => Field<Panel>("contentPnl").Controls[0].Controls[0]);
-                Assert.IsType(screen, front);
+                Assert.True(TestData.WaitFor(() => screen.IsInstanceOfType(m_win.OnUi(() => Field<Panel>("contentPnl").Controls[0].Controls[0]))));
                 Assert.Equal(caption, m_win.OnUi(() => (string)nav.SelectedItem));
             };
-            check(m_win.Form.handleTrustedCertClicked, typeof(TrustedCertFrm), "TRUSTED CERTIFICATES");
+            // The dashboard's certificate card opens the certificate screen.
+            Label certCard = m_win.OnUi(() => MainWindow.All(m_win.Find<AgentGuiSSLControl>()).OfType<Label>().First(l => l.Name == "AgentGuiDescLbl"));
+            check(() => m_win.Click(certCard), typeof(TrustedCertFrm), "TRUSTED CERTIFICATES");
             check(m_win.Form.handleThreatProtectionClicked, typeof(ThreatProctFrm), "THREAT PROTECTION");
             check(m_win.Form.handleWCFClicked, typeof(WebCFForm), "WEB CONTENT FILTERING");
             check(m_win.Form.showAboutFrm, typeof(SupportForm), "SUPPORT");
-            m_win.OnUi(() => nav.SelectedIndex = 0);
-            Assert.IsType<Dashboard>(m_win.OnUi(() => Field<Panel>("contentPnl").Controls[0].Controls[0]));
+            check(() => nav.SelectedIndex = 0, typeof(Dashboard), "DASHBOARD");
         }
 
         [Fact]
