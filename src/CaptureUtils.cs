@@ -292,12 +292,10 @@ namespace ObmeRen
         public static void updateControlSize(Control control, Size sz) { setOnControl(control, () => control.Size = sz); }
         public static void MoveControl(Point location, Control control) { setOnControl(control, () => control.Location = location); }
 
+        // Always set: Visible reads false under a hidden parent, so comparing first would keep a
+        // control of a hidden window or an unshown dialog from being hidden.
         public static void changeVisiblityOnControl(Control control, bool isVisible)
         {
-            if (control.Visible == isVisible)
-            {
-                return;
-            }
             setOnControl(control, () => control.Visible = isVisible);
         }
 

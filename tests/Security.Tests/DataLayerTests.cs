@@ -143,7 +143,7 @@ namespace Security.Tests
                 "INSERT INTO cfe_events (Time, Reason, scheme, Domain, Blocked) VALUES (@p0, 8, 'https', 'allowed.example', 0);",
                 now, CategoryMask(58), CategoryMask(10));
 
-            Assert.True(TestData.WaitFor(() => m_events.Count(e => e.fullUrl.Contains(".example")) >= 3));
+            Assert.True(TestData.WaitForWebEvents(() => m_events.Count(e => e.fullUrl.Contains(".example")) >= 3));
             WebProtectionItemInfo domain = m_events.First(e => e.fullUrl.Contains("bad.example"));
             Assert.Equal(WebProtectionItemInfo.webFilteringType.WebProtectionFilterType, domain.filterType);
             Assert.True(domain.blocked);

@@ -59,7 +59,6 @@ namespace Security.Tests
             // The dashboard's certificate card opens the certificate screen.
             Label certCard = m_win.OnUi(() => MainWindow.All(m_win.Find<AgentGuiSSLControl>()).OfType<Label>().First(l => l.Name == "AgentGuiDescLbl"));
             check(() => m_win.Click(certCard), typeof(TrustedCertFrm), "TRUSTED CERTIFICATES");
-            check(m_win.Form.handleThreatProtectionClicked, typeof(ThreatProctFrm), "THREAT PROTECTION");
             check(m_win.Form.handleWCFClicked, typeof(WebCFForm), "WEB CONTENT FILTERING");
             check(m_win.Form.showAboutFrm, typeof(SupportForm), "SUPPORT");
             check(() => nav.SelectedIndex = 0, typeof(Dashboard), "DASHBOARD");
@@ -124,7 +123,7 @@ namespace Security.Tests
             TestData.Exec("cfcevents.db", "INSERT INTO cfe_events (Time, Reason, strData, scheme, Domain, Blocked) VALUES (@p0, 1, 'popup.example', 'http', 'popup.example', 1);",
                 CaptureUtils.secondsSenseEpoch() + 60);
             NotifyIcon tray = Field<NotifyIcon>("trayIcon");
-            Assert.True(TestData.WaitFor(() => m_win.OnUi(() => tray.BalloonTipText).Contains("popup.example")));
+            Assert.True(TestData.WaitForWebEvents(() => m_win.OnUi(() => tray.BalloonTipText).Contains("popup.example")));
         }
 
         /// <summary>

@@ -100,6 +100,24 @@ namespace Security.Tests
         }
 
         /// <summary>
+        /// As WaitFor, while the service goes on logging allowed sites (reason 8, never read): a
+        /// read of cfcevents.db that meets the service's write in progress is not retried until
+        /// the file is written again.
+        /// </summary>
+        public static bool WaitForWebEvents(Func<bool> condition)
+        {
+            for (int i = 0; i < 10; i++)
+            {
+                if (WaitFor(condition, 2))
+                {
+                    return true;
+                }
+                Exec("cfcevents.db", "INSERT INTO cfe_events (Time, Reason, Domain) VALUES (@p0, 8, 'allowed.example');", CaptureUtils.secondsSenseEpoch());
+            }
+            return false;
+        }
+
+        /// <summary>
         /// Polls until the condition holds, pumping this thread's messages; false after the timeout.
         /// </summary>
         public static bool WaitFor(Func<bool> condition, int seconds = 20)

@@ -1,0 +1,335 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Windows.Forms;
+using ObmeRen;
+using Xunit;
+
+namespace Security.Tests
+{
+    /// <summary>
+    /// One test per user job on each screen of the main window: the databases are written as the
+    /// service would, and the assertions read what the screen shows.
+    /// </summary>
+    [Collection("MainWindow")]
+    public class ScreenTests
+    {
+        const string WebProtectionPolicyId = "2345678910";
+        const string ScanRequest = "com.pritavio.CaptureClient.startScanThreat";
+
+        // Self-signed CA certificate (CN=Test Root CA), made once with openssl req -x509 on P-256.
+        const string RootCaPem =
+            "-----BEGIN CERTIFICATE-----\n" +
+            "MIIBgzCCASmgAwIBAgIUEs2hdOcPqv3bOOMniiffnUTFDV8wCgYIKoZIzj0EAwIw\n" +
+            "FzEVMBMGA1UEAwwMVGVzdCBSb290IENBMB4XDTI2MTIxMzIwNTYxMVoXDTM2MTIx\n" +
+            "MDIwNTYxMVowFzEVMBMGA1UEAwwMVGVzdCBSb290IENBMFkwEwYHKoZIzj0CAQYI\n" +
+            "KoZIzj0DAQcDQgAEolIGdr3YjSZLd/6OiyNkccea7hW3w88z4iEIrDfm4he0SUCP\n" +
+            "LjaX/DCwBwIMFwbrgOCIDwQE3kCK9RNurPP8mKNTMFEwHQYDVR0OBBYEFAHfZSbP\n" +
+            "za3mkbEP5pbXlbFuR9EDMB8GA1UdIwQYMBaAFAHfZSbPza3mkbEP5pbXlbFuR9ED\n" +
+            "MA8GA1UdEwEB/wQFMAMBAf8wCgYIKoZIzj0EAwIDSAAwRQIhAKr6o/X6YsN6Uu7H\n" +
+            "dOwC2V+M99LdUtZLlZU1StZQr+p1AiBCrN8h+79ksXKangRTyF6r/rrqNoRmfRjM\n" +
+            "qQ/AvmbOwg==\n" +
+            "-----END CERTIFICATE-----\n";
+
+        readonly MainWindow m_win;
+
+        public ScreenTests(MainWindow win) { m_win = win; }
+
+        // ----- helpers -----
+
+        static bool Until(Func<bool> condition, int seconds = 20) { return TestData.WaitFor(condition, seconds); }
+
+        T Screen<T>() where T : Control { return m_win.Find<T>(); }
+
+        // A control of the screen by its Name (names repeat across screens).
+        Control Part(Control screen, string name)
+        {
+            return m_win.OnUi(() => MainWindow.All(screen).First(c => c.Name == name));
+        }
+
+        string Text(Control screen, string name) { return m_win.TextOf(Part(screen, name)); }
+
+        /// <summary>
+        /// Waits until each named control of the screen shows its text; the arguments are name, text pairs.
+        /// </summary>
+        void AssertShows(Control screen, params string[] nameText)
+        {
+            Func<string[]> wrong = () => Enumerable.Range(0, nameText.Length / 2)
+                .Where(i => Text(screen, nameText[2 * i]) != nameText[2 * i + 1])
+                .Select(i => nameText[2 * i] + " shows '" + Text(screen, nameText[2 * i]) + "'").ToArray();
+            Assert.True(Until(() => wrong().Length == 0), string.Join("; ", wrong()));
+        }
+
+        // Whether the control shows (the window is open in these tests).
+        bool Shown(Control screen, string name) { return m_win.OnUi(() => Part(screen, name).Visible); }
+
+        string Visibility(Control screen, params string[] names)
+        {
+            return string.Join(", ", names.Select(n => n + (Shown(screen, n) ? " shown" : " hidden")));
+        }
+
+        // Every text shown in the rows of a list.
+        List<string> RowTexts(Control list)
+        {
+            return m_win.OnUi(() => list.Controls.Cast<Control>()
+                .Select(row => string.Join(" | ", MainWindow.All(row).Select(c => c.Text))).ToList());
+        }
+
+        string[] RequestsAfter(int count) { return MainWindow.Requests().Skip(count).ToArray(); }
+
+        ccMessageBox OpenDialog()
+        {
+            ccMessageBox box = null;
+            Until(() => (box = m_win.OnUi(() => Application.OpenForms.OfType<ccMessageBox>().FirstOrDefault(f => f.Visible))) != null);
+            return box;
+        }
+
+        CaptureClientBtn Button(Control root, string name)
+        {
+            return m_win.OnUi(() => MainWindow.All(root).OfType<CaptureClientBtn>().First(b => b.Name == name));
+        }
+
+        // ----- Dashboard -----
+
+        [Fact]
+        public void DashboardShowsACompliantDeviceAndItsThreatProtectionAgent()
+        {
+            TestData.SetGeneral("config.db", TestData.With(TestData.RegisteredConfig, "PolicyName", "Dash Policy 11"));
+            TestData.SetGeneral("agents.db", TestData.With(TestData.ProtectedAgents, "EnforcedSentinelOneNextGenAVAgent", "Dash Agent 7.3",
+                "NextGenAvActiveThreat", 0, "MitigationMode", "detect"));
+
+            Dashboard dash = Screen<Dashboard>();
+            AssertShows(Part(dash, "ThreatProctionAgent"), "AgentGuiProductLbl", "Dash Agent 7.3", "OptionLbl", "Policy Mode: Detect");
+            AssertShows(Part(dash, "Header"), "EndpointMngPolicyUserLbl", "Dash Policy 11", "HeaderLbl", "NO THREAT DETECTED",
+                "EndpointStatusUserLbl", "Online and compliant");
+        }
+
+        // ----- ThreatFrm -----
+
+        [Fact]
+        public void ThreatsScreenListsFileThreatsAndBlockedWebThreats()
+        {
+            TestData.Exec("threats.db",
+                "INSERT INTO threats (ID, json) VALUES ('scr-thr-1', '{\"display_name\":\"Trojan.Scr\"}');" +
+                "INSERT INTO actions (threatId, file, time, action, status) VALUES ('scr-thr-1', @p0, '2024-03-04 05:06:07', 1, 0);",
+                @"C:\Users\amy\Downloads\row-threat.exe");
+            TestData.Exec("cfcevents.db",
+                "INSERT INTO cfe_events (Time, Reason, strData, scheme, Domain, Path, Blocked, PolicyId) VALUES (@p0, 1, 'webprot-row.example', 'http', 'webprot-row.example', '/x', 1, @p1);",
+                CaptureUtils.secondsSenseEpoch() - 60, WebProtectionPolicyId);
+
+            Control list = Part(Screen<ThreatFrm>(), "threatsTbl");
+            Assert.True(TestData.WaitForWebEvents(() => RowTexts(list).Any(r => r.Contains("row-threat.exe")) && RowTexts(list).Any(r => r.Contains("webprot-row.example"))),
+                string.Join("\n", RowTexts(list)));
+        }
+
+        [Fact]
+        public void StartScanAsksTheAgentToScanAndAbortStopsIt()
+        {
+            // No scan recorded yet, so the database leaves the button as it is.
+            TestData.SetGeneral("agents.db", TestData.With(TestData.ProtectedAgents, "NextGenAvPolicyName", "Scan Policy 5"));
+            Assert.True(Until(() => DBHandler.Instance.threatProtectionPolicyName == "Scan Policy 5"));
+            CaptureClientBtn button = Button(Screen<ThreatFrm>(), "ScanSystemBtn");
+            Assert.Equal("Start Scan", button.buttonText);
+
+            int before = MainWindow.Requests().Length;
+            m_win.Click(button);
+            Assert.True(Until(() => RequestsAfter(before).Contains(ScanRequest) && button.buttonText == "Abort Scan"));
+
+            m_win.Click(button);
+            Assert.True(Until(() => RequestsAfter(before).Contains("com.pritavio.CaptureClient.stopScanThreat")));
+            Assert.Equal(new[] { ScanRequest, "com.pritavio.CaptureClient.stopScanThreat" }, RequestsAfter(before));
+            Assert.Equal("Start Scan", button.buttonText);
+        }
+
+        // ----- ThreatProctFrm -----
+
+        [Fact]
+        public void ThreatProtectionScreenShowsPolicyModesAndAntiTamper()
+        {
+            TestData.SetGeneral("agents.db", TestData.With(TestData.ProtectedAgents, "EnforcedSentinelOneNextGenAVAgent", "Engine 9.9",
+                "NextGenAvPolicyName", "TP Policy 3", "MitigationMode", "DETECT", "MitigationModeSuspicious", "capture",
+                "NextGenAvSelfProtection", 0));
+
+            AssertShows(Screen<ThreatProctFrm>(), "nxtGenPolicyLbl", "TP Policy 3", "nxtGenProcEngineLbl", "Engine 9.9",
+                "nxtGenThreatMitModeLbl", "Detect", "nxtGenThreatSuspModeLbl", "Capture ATP", "nxtGenAtLbl", "Disabled");
+        }
+
+        // ----- CaptureATPForm -----
+
+        [Fact]
+        public void CaptureAtpNeedsALicenceThenShowsPolicyAndAnalysedFiles()
+        {
+            m_win.Show();
+            CaptureATPForm atp = Screen<CaptureATPForm>();
+            TestData.SetGeneral("config.db", TestData.With(TestData.RegisteredConfig, "TenantName", "ATP Tenant 0"));
+            Assert.True(Until(() => Shown(atp, "atpLicLbl") && !Shown(atp, "atpSettingsTbl") && !Shown(atp, "atpItemsTbl")),
+                "unlicensed: " + Visibility(atp, "atpLicLbl", "atpSettingsTbl", "atpItemsTbl"));
+
+            TestData.SetGeneral("agents.db", TestData.With(TestData.ProtectedAgents, "NextGenAvActiveThreat", 0, "NextGenAvPolicy",
+                "{\"agentPolicySettings\":{\"captureAtp\":{\"threats\":{\"enabled\":true},\"suspicious\":{\"enabled\":false," +
+                "\"maliciousVerdict\":\"markAsThreat\",\"notMaliciousVerdict\":\"markAsBenign\",\"undeterminedVerdict\":\"quarantine\"}}}}"));
+            TestData.SetGeneral("config.db", TestData.With(TestData.RegisteredConfig, "TenantName", "ATP Tenant 1", "LicenseLevel", "advanced"));
+            Assert.True(Until(() => !Shown(atp, "atpLicLbl") && Shown(atp, "atpSettingsTbl") && Shown(atp, "atpItemsTbl")),
+                "licensed: " + Visibility(atp, "atpLicLbl", "atpSettingsTbl", "atpItemsTbl"));
+            AssertShows(atp, "CaptureATPSettingsTextLbl", "Enabled for all threats", "maliciousVerdictTextLbl", "Mark as Threat",
+                "notMaliciousVerdictTextLbl", "Mark as Benign", "undeterminedVerdictTextLbl", "Kill & Quarantine");
+
+            TestData.Exec("threats.db",
+                "INSERT INTO actions (threatId, file, time, action, status, result) VALUES ('scr-atp-1', @p0, '2024-05-06 07:08:09', 4, 1, @p1);",
+                @"C:\Temp\atp-sample.dll", "{\"MethodOutput\":{\"status\":\"bad\",\"file_type\":\"PE32\",\"sha256\":\"ab12\",\"first_seen_on\":\"2018-04-02 11:06:00.0\"}}");
+            Control files = Part(atp, "atpItemsTbl");
+            Assert.True(Until(() => RowTexts(files).Any(r => r.Contains("atp-sample.dll") && r.Contains("Malicious file detected"))),
+                string.Join("\n", RowTexts(files)));
+            Func<string> analysed = () => RowTexts(files).Count == 1 ? "1 file:" : RowTexts(files).Count + " files:";
+            Assert.True(Until(() => Text(atp, "atpFilesLbl") == "Capture ATP has analyzed " + analysed()), Text(atp, "atpFilesLbl"));
+        }
+
+        // ----- WebCFForm -----
+
+        [Fact]
+        public void WebFilteringNeedsALicenceThenShowsSettingsAndBlockedSites()
+        {
+            m_win.Show();
+            WebCFForm web = Screen<WebCFForm>();
+            TestData.SetGeneral("config.db", TestData.With(TestData.RegisteredConfig, "TenantName", "WCF Tenant 0"));
+            Assert.True(Until(() => Shown(web, "atpLicLbl") && !Shown(web, "wcfSettingsTbl") && !Shown(web, "wcfItemsTbl")),
+                "unlicensed: " + Visibility(web, "atpLicLbl", "wcfSettingsTbl", "wcfItemsTbl"));
+
+            TestData.SetGeneral("agents.db", TestData.With(TestData.ProtectedAgents, "WebCFCPolicyName", "Filter Policy 8",
+                "WebCFCPolicyFilter", "Strict Filter", "WebCFCSafeSearchEnabled", 1));
+            TestData.SetGeneral("config.db", TestData.With(TestData.RegisteredConfig, "TenantName", "WCF Tenant 1", "LicenseLevel", "premier"));
+            Assert.True(Until(() => !Shown(web, "atpLicLbl") && Shown(web, "wcfSettingsTbl") && Shown(web, "wcfItemsTbl")),
+                "licensed: " + Visibility(web, "atpLicLbl", "wcfSettingsTbl", "wcfItemsTbl"));
+            AssertShows(web, "webFilteringPolicyTextLbl", "Filter Policy 8", "webFilteringFilterTextLbl", "Strict Filter",
+                "webFilteringSafeSearchTextLbl", "Enabled");
+
+            TestData.Exec("cfcevents.db",
+                "INSERT INTO cfe_events (Time, Reason, strData, scheme, Domain, Path, User, Blocked, PolicyId) VALUES (@p0, 1, 'cf-blocked.example', 'https', 'cf-blocked.example', '/page', 'amy', 1, 'cf-77');",
+                CaptureUtils.secondsSenseEpoch() - 60);
+            Control sites = Part(web, "wcfItemsTbl");
+            Assert.True(TestData.WaitForWebEvents(() => RowTexts(sites).Any(r => r.Contains("cf-blocked.example"))), string.Join("\n", RowTexts(sites)));
+            Assert.True(Until(() => Text(web, "webCFInfoLbl") == "Capture Client has blocked following " + RowTexts(sites).Count + " web sites:"),
+                Text(web, "webCFInfoLbl"));
+        }
+
+        // ----- TrustedCertFrm -----
+
+        [Fact]
+        public void TrustedCertificatesListsEachCertificateWithExpiryAndType()
+        {
+            const long validTo = 2000000000L;
+            string policy = "{\"agentPolicySettings\":{\"certificates\":[{\"name\":\"Test Root CA\",\"validTo\":" + validTo +
+                ",\"issuer\":{\"CN\":\"Test Root CA\"},\"issuerStr\":\"CN=Test Root CA\",\"subjectStr\":\"CN=Test Root CA\",\"pemData\":\"" +
+                RootCaPem.Replace("\n", "\\n") + "\"}]}}";
+            TestData.SetGeneral("agents.db", TestData.With(TestData.ProtectedAgents, "SSLCertNameList", "Test Root CA", "SSLPolicyName", "Cert Policy 4",
+                "SSLPolicyID", "ssl-4", "SSLPolicyTS", 1700004000, "SSLPolicy", policy));
+
+            TrustedCertFrm certs = Screen<TrustedCertFrm>();
+            Control table = Part(certs, "certTable");
+            string expires = "Expires " + DateTimeOffset.FromUnixTimeSeconds(validTo).UtcDateTime.ToString("hh:mm:ss tt MMM dd, yyyy");
+            Assert.True(Until(() => Text(certs, "policyLbl") == "Cert Policy 4"
+                && RowTexts(table).Any(r => r.Contains("Test Root CA") && r.Contains(expires) && r.Contains("Root certificate authority"))),
+                string.Join("\n", RowTexts(table)));
+        }
+
+        // ----- PolicyFrm -----
+
+        [Fact]
+        public void PolicyScreenShowsAppliedPoliciesFetchesOnRequestAndJumpsToThreatProtection()
+        {
+            TestData.SetGeneral("config.db", TestData.With(TestData.RegisteredConfig, "PolicyName", "Client Policy 6"));
+            TestData.SetGeneral("agents.db", TestData.With(TestData.ProtectedAgents, "NextGenAvPolicyName", "Threat Policy 6", "SSLPolicyName", "Cert Policy 6"));
+            PolicyFrm pol = Screen<PolicyFrm>();
+            AssertShows(pol, "clientPolicyLbl", "Client Policy 6", "threatProtLbl", "Threat Policy 6", "trustedCertLbl", "Cert Policy 6",
+                "webCFLbl", "Not Licensed");
+
+            int before = MainWindow.Requests().Length;
+            m_win.Click(Button(pol, "UpdatePolicyBtn"));
+            Assert.True(Until(() => RequestsAfter(before).Contains("com.pritavio.CaptureClient.updatePolicy")));
+
+            ListBox nav = m_win.Find<ListBox>();
+            m_win.Click(Part(pol, "threatProtLbl"));
+            Assert.True(Until(() => m_win.OnUi(() => (string)nav.SelectedItem) == "THREAT PROTECTION"));
+            m_win.OnUi(() => nav.SelectedIndex = 0);
+        }
+
+        // ----- SummaryFrm -----
+
+        [Fact]
+        public void SummaryShowsRegistrationAndLicenceFacts()
+        {
+            const long expiry = 1900000000L;
+            TestData.SetGeneral("config.db", TestData.With(TestData.RegisteredConfig, "TenantName", "Summary Tenant", "TenantID", "t-sum-9",
+                "DeviceID", "d-sum-9", "LicenseExpiration", expiry, "LicenseLevel", "premium"));
+
+            AssertShows(Screen<SummaryFrm>(), "tentantNameLbl", "Summary Tenant", "tenantIDLbl", "T-SUM-9", "deviceIDLbl", "D-SUM-9",
+                "licTypeLbl", "Capture Client Premier",
+                "licStatusLbl", "Valid through " + DateTimeOffset.FromUnixTimeSeconds(expiry).LocalDateTime.ToString("hh:mm:ss tt MMM dd, yyyy"));
+        }
+
+        // ----- SupportForm -----
+
+        [Fact]
+        public void SupportShowsVersionAndMessageAndSendsADiagnosticReport()
+        {
+            SupportForm support = Screen<SupportForm>();
+            Version v = typeof(Program).Assembly.GetName().Version;
+            Assert.Equal(string.Format("Version {0}.{1}.{2} ({3})", v.Major, v.Minor, v.Build, v.Revision), Text(support, "VersionLbl"));
+
+            TestData.SetGeneral("config.db", TestData.With(TestData.RegisteredConfig, "CustomSupportInfo", "<p>Call the <b>help desk</b> on 555</p>"));
+            AssertShows(support, "customerMsgLbl", "Call the <b>help desk</b> on 555");
+
+            int before = MainWindow.Requests().Length;
+            m_win.Click(Button(support, "sendReportBtn"));
+            Assert.True(Until(() => RequestsAfter(before).Contains("com.pritavio.CaptureClient.startTSR")));
+        }
+
+        // ----- GuiAgentLogs -----
+
+        [Fact]
+        public void ArchiveLogsAsksFirstAndArchivesOnlyWhenConfirmed()
+        {
+            CaptureClientBtn archive = Button(Screen<GuiAgentLogs>(), "archiveLogsBtn");
+            int before = MainWindow.Requests().Length;
+
+            m_win.Click(archive);
+            ccMessageBox box = OpenDialog();
+            Assert.NotNull(box);
+            Assert.Equal("Archive Logs Confirmation", m_win.TextOf(box));
+            m_win.Click(Button(box, "noBtn"));
+            Assert.True(Until(() => !m_win.OnUi(() => box.Visible)));
+            Assert.False(Until(() => RequestsAfter(before).Length > 0, 1), "archived although the user said no");
+
+            m_win.Click(archive);
+            box = OpenDialog();
+            Assert.NotNull(box);
+            m_win.Click(Button(box, "yesBtn"));
+            Assert.True(Until(() => RequestsAfter(before).Length > 0));
+            Assert.Equal(new[] { "com.pritavio.CaptureClient.archiveLogs" }, RequestsAfter(before));
+        }
+
+        // ----- ccMessageBox -----
+
+        [Fact]
+        public void MessageBoxOffersTheChosenButtonsAndReturnsThePressedOne()
+        {
+            m_win.Show();
+            ccMessageBox box = m_win.OnUi(() =>
+            {
+                ccMessageBox b = new ccMessageBox();
+                b.setMsgText("Proceed?");
+                b.setButtons(true, true, false, false);
+                return b;
+            });
+            m_win.Form.BeginInvoke((MethodInvoker)(() => box.ShowDialog()));
+            Assert.True(Until(() => m_win.OnUi(() => box.Visible)));
+            string[] offered = m_win.OnUi(() => MainWindow.All(box).OfType<CaptureClientBtn>().Where(b => b.Visible).Select(b => b.buttonText).ToArray());
+
+            m_win.Click(Button(box, "yesBtn"));
+            Assert.True(Until(() => !m_win.OnUi(() => box.Visible)));
+            Assert.Equal(DialogResult.Yes, box.getMsgResult());
+            Assert.Equal(new[] { "No", "Yes" }, offered.OrderBy(t => t));
+        }
+    }
+}
