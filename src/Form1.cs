@@ -17,6 +17,7 @@ namespace ObmeRen
         // Program.ShowExistingInstance finds the window by this title: never localised.
         const string MAIN_TITLE = "PritaVio Capture Client";
         const int MAX_TRAY_TEXT = 63;
+        const int COM_FILE_POLL_MS = 500;
         // ThreatFrm and WebCFForm set a row style of their parent by their own list's row count.
         const int SCREEN_HOST_ROWS = 8;
 
@@ -27,7 +28,7 @@ namespace ObmeRen
         private Panel contentPnl;
         private NotifyIcon trayIcon;
         private ToolStripMenuItem statusMenuItem;
-        private FileSystemWatcher m_comWatcher;
+        private System.Threading.Timer m_comTimer;
         private readonly List<Control> m_screens = new List<Control>();
 
         private Dashboard dashboard;
@@ -205,11 +206,7 @@ namespace ObmeRen
             ThreatDBHandler.Instance.SetupDBMonitor();
             CFCEventDB.Instance.SetupDBMonitor();
 
-            m_comWatcher = new FileSystemWatcher(CaptureUtils.getGuiDirectory(), Path.GetFileName(CaptureUtils.getGuiComFile()));
-            m_comWatcher.Changed += new FileSystemEventHandler(this.comFileChanged);
-            m_comWatcher.Created += new FileSystemEventHandler(this.comFileChanged);
-            m_comWatcher.EnableRaisingEvents = true;
-            comFileChanged(null, null);
+            m_comTimer = new System.Threading.Timer(this.comTimer_Tick, null, 0, COM_FILE_POLL_MS);
         }
 
         /// <summary>
@@ -253,7 +250,7 @@ namespace ObmeRen
         private void quit()
         {
             m_quitting = true;
-            m_comWatcher.EnableRaisingEvents = false;
+            m_comTimer.Dispose();
             trayIcon.Visible = false;
             trayIcon.Dispose();
             Close();
@@ -271,20 +268,16 @@ namespace ObmeRen
         }
 
         /// <summary>
-        /// A second launch writes "open" or "quit" to the com file; the request is cleared once
-        /// read and carried out on the UI thread.
+        /// A second launch writes "open" or "quit" to the com file, polled here; the request is
+        /// cleared once read and carried out on the UI thread.
         /// </summary>
-        private void comFileChanged(object sender, FileSystemEventArgs e)
+        private void comTimer_Tick(object state)
         {
+            string comFile = CaptureUtils.getGuiComFile();
             string request;
             try
             {
-                string comFile = CaptureUtils.getGuiComFile();
-                if (!File.Exists(comFile))
-                {
-                    return;
-                }
-                request = File.ReadAllText(comFile).Trim();
+                request = File.Exists(comFile) ? File.ReadAllText(comFile).Trim() : "";
                 if (request == "")
                 {
                     return;
@@ -293,7 +286,7 @@ namespace ObmeRen
             }
             catch (IOException)
             {
-                return; // still being written: the next change event reads it
+                return; // still being written: the next tick reads it
             }
             runOnUiThread(() =>
             {
