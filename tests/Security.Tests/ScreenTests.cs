@@ -209,6 +209,8 @@ namespace Security.Tests
                 CaptureUtils.secondsSenseEpoch() - 60);
             Control sites = Part(web, "wcfItemsTbl");
             Assert.True(TestData.WaitForWebEvents(() => RowTexts(sites).Any(r => r.Contains("cf-blocked.example"))), string.Join("\n", RowTexts(sites)));
+            // The list keeps within the screen, so its scroll bar can be reached.
+            Assert.True(m_win.OnUi(() => sites.Width <= web.Width), m_win.OnUi(() => sites.Width + " > " + web.Width));
             Assert.True(Until(() => Text(web, "webCFInfoLbl") == "Capture Client has blocked following " + RowTexts(sites).Count + " web sites:"),
                 Text(web, "webCFInfoLbl"));
         }
