@@ -10,11 +10,13 @@ using Xunit;
 namespace Security.Tests
 {
     [Collection("MainWindow")]
-    public class MainWindowTests
+    public class MainWindowTests : IDisposable
     {
         readonly MainWindow m_win;
 
         public MainWindowTests(MainWindow win) { m_win = win; }
+
+        public void Dispose() { m_win.Hide(); }
 
         T Field<T>(string name)
         {

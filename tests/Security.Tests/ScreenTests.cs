@@ -13,7 +13,7 @@ namespace Security.Tests
     /// service would, and the assertions read what the screen shows.
     /// </summary>
     [Collection("MainWindow")]
-    public class ScreenTests
+    public class ScreenTests : IDisposable
     {
         const string WebProtectionPolicyId = "2345678910";
         const string ScanRequest = "com.pritavio.CaptureClient.startScanThreat";
@@ -35,6 +35,8 @@ namespace Security.Tests
         readonly MainWindow m_win;
 
         public ScreenTests(MainWindow win) { m_win = win; }
+
+        public void Dispose() { m_win.Hide(); }
 
         // ----- helpers -----
 

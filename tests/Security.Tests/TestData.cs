@@ -141,7 +141,7 @@ namespace Security.Tests
     }
 
     /// <summary>
-    /// The main window as Program.Main builds it for "show", running its own message loop, over databases
+    /// The main window as Program.Main builds it, running its own message loop, over databases
     /// that start as a registered device.
     /// </summary>
     public class MainWindow : IDisposable
@@ -163,7 +163,7 @@ namespace Security.Tests
             Thread ui = new Thread(() =>
             {
                 Program.gMainForm = Form = new Form1();
-                Form.setup(true);
+                Form.setup(false);
                 ready.Set();
                 Application.Run(Form);
             });
@@ -175,8 +175,15 @@ namespace Security.Tests
 
         public T OnUi<T>(Func<T> f) { return (T)Form.Invoke(f); }
 
-        // The user has the window open (another test may have closed it to the tray).
-        public void Show() { OnUi(() => { Form.Show(); return 0; }); }
+        // The user opens the window from the tray, and closes it to the tray again. The program
+        // starts in the tray, and the tests keep it there unless they look at what shows.
+        public void Show()
+        {
+            CaptureUtils.writeOpenGuiToComFile();
+            Assert.True(TestData.WaitFor(() => OnUi(() => Form.Visible)));
+        }
+
+        public void Hide() { OnUi(() => { Form.Hide(); return 0; }); }
 
         public T Find<T>(string name = null) where T : Control
         {
