@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using ObmeRen.Properties;
 
@@ -215,7 +216,17 @@ namespace ObmeRen
         /// </summary>
         private static void createHandles(Control control)
         {
+            // Mono keeps a child whose handle came before its parent's (AgentGuiStatusControl makes
+            // its own in its constructor) in a hidden window; added again, it moves into the parent.
+            List<Control> early = control.IsHandleCreated ? new List<Control>() : control.Controls.Cast<Control>().Where(c => c.IsHandleCreated).ToList();
             IntPtr handle = control.Handle;
+            foreach (Control child in early)
+            {
+                int index = control.Controls.GetChildIndex(child);
+                control.Controls.Remove(child);
+                control.Controls.Add(child);
+                control.Controls.SetChildIndex(child, index);
+            }
             foreach (Control child in control.Controls)
             {
                 createHandles(child);

@@ -92,6 +92,7 @@ namespace Security.Tests
             ccImageAndTextLbl pending = m_win.Find<ccImageAndTextLbl>();
             Func<Label> line = () => m_win.OnUi(() => MainWindow.All(pending).OfType<Label>().FirstOrDefault(l => l.Text == "Pending Reboot!"));
             Assert.True(TestData.WaitFor(() => m_win.OnUi(() => pending.Visible) && line() != null && OpenPrompt() == null));
+            Assert.True(m_win.ShowsWhole(line()));
             m_win.Click(line());
             prompt = WaitForPrompt();
             m_win.Click(m_win.OnUi(() => MainWindow.All(prompt).OfType<CaptureClientBtn>().First(b => b.Name == "cancelBtn")));

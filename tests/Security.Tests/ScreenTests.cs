@@ -97,12 +97,14 @@ namespace Security.Tests
         [Fact]
         public void DashboardShowsACompliantDeviceAndItsThreatProtectionAgent()
         {
+            m_win.Show();
             TestData.SetGeneral("config.db", TestData.With(TestData.RegisteredConfig, "PolicyName", "Dash Policy 11"));
             TestData.SetGeneral("agents.db", TestData.With(TestData.ProtectedAgents, "EnforcedSentinelOneNextGenAVAgent", "Dash Agent 7.3",
                 "NextGenAvActiveThreat", 0, "MitigationMode", "detect"));
 
             Dashboard dash = Screen<Dashboard>();
             AssertShows(Part(dash, "ThreatProctionAgent"), "AgentGuiProductLbl", "Dash Agent 7.3", "OptionLbl", "Policy Mode: Detect");
+            Assert.True(m_win.ShowsWhole(Part(dash, "ThreatProctionAgent")));
             AssertShows(Part(dash, "Header"), "EndpointMngPolicyUserLbl", "Dash Policy 11", "HeaderLbl", "NO THREAT DETECTED",
                 "EndpointStatusUserLbl", "Online and compliant");
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Data.SQLite;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -191,6 +192,23 @@ namespace Security.Tests
         }
 
         public string TextOf(Control c) { return OnUi(() => c.Text); }
+
+        // Whether the whole control shows on screen inside each of its parents, up to the window.
+        public bool ShowsWhole(Control c)
+        {
+            return OnUi(() =>
+            {
+                Rectangle r = c.RectangleToScreen(c.ClientRectangle);
+                for (Control p = c.Parent; p != null; p = p.Parent)
+                {
+                    if (!p.RectangleToScreen(p.ClientRectangle).Contains(r))
+                    {
+                        return false;
+                    }
+                }
+                return c.Visible;
+            });
+        }
 
         /// <summary>
         /// A user's click on the control, raised on the UI thread.
