@@ -45,6 +45,7 @@ namespace ObmeRen
 
         private bool m_allowShow = true;
         private bool m_quitting = false;
+        private readonly object m_quitLock = new object();
 
         public Form1()
         {
@@ -260,7 +261,10 @@ namespace ObmeRen
 
         private void quit()
         {
-            m_quitting = true;
+            lock (m_quitLock)
+            {
+                m_quitting = true;
+            }
             m_comTimer.Dispose();
             trayIcon.Visible = false;
             trayIcon.Dispose();
@@ -312,16 +316,23 @@ namespace ObmeRen
             });
         }
 
+        // A callback that arrives after quitting does nothing: quit sets the flag under this lock
+        // before the window closes.
         private void runOnUiThread(MethodInvoker action)
         {
-            if (InvokeRequired)
+            lock (m_quitLock)
             {
-                BeginInvoke(action);
+                if (m_quitting)
+                {
+                    return;
+                }
+                if (InvokeRequired)
+                {
+                    BeginInvoke(action);
+                    return;
+                }
             }
-            else
-            {
-                action();
-            }
+            action();
         }
 
         // The reboot prompts come up, or re-arm, as config.db asks for a reboot.

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using ObmeRen;
 using Xunit;
@@ -131,10 +132,11 @@ namespace Security.Tests
 
         /// <summary>
         /// The program as a user starts it, from a copy of the build with its own databases: it
-        /// runs in the tray until a second launch's "quit" request ends it.
+        /// runs in the tray until a second launch's "quit" request ends it, cleanly even while
+        /// config.db's change is still being read.
         /// </summary>
         [Fact]
-        public void QuitRequestEndsTheProgram()
+        public void QuitRequestEndsTheProgramCleanlyRightAfterAConfigChange()
         {
             string dir = Path.Combine(Path.GetTempPath(), "gui-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
@@ -151,10 +153,13 @@ namespace Security.Tests
             {
                 try
                 {
-                    Assert.True(TestData.WaitFor(() => File.Exists(log) && File.ReadAllText(log).Contains("GUI started"), 60));
+                    Assert.True(TestData.WaitFor(() => File.Exists(log) && File.ReadAllText(log).Contains("protection reboot"), 60));
                     Assert.False(gui.HasExited);
+                    TestData.Exec(Path.Combine(dir, "config.db"), "UPDATE general SET value = @p0 WHERE key = 'PolicyName';", "Quit Policy");
+                    Thread.Sleep(1000);
                     File.WriteAllText(Path.Combine(dir, "gui_com.txt"), "quit");
                     Assert.True(gui.WaitForExit(30000));
+                    Assert.Equal(0, gui.ExitCode);
                 }
                 finally
                 {
