@@ -122,9 +122,27 @@ namespace ObmeRen
             Settings.Default.Upgrade();
         }
 
+        /// <summary>
+        /// Opens the file with its program: through the shell on Windows, elsewhere with the
+        /// desktop's opener, xdg-open. A file that can't be opened is logged.
+        /// </summary>
         public static void useShellExecuteWrapper(string verb, string file)
         {
-            Process.Start(new ProcessStartInfo(file) { Verb = verb, UseShellExecute = true });
+            try
+            {
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                {
+                    Process.Start(new ProcessStartInfo(file) { Verb = verb, UseShellExecute = true });
+                }
+                else
+                {
+                    Process.Start(new ProcessStartInfo("xdg-open", "\"" + file + "\"") { UseShellExecute = false });
+                }
+            }
+            catch (Exception ex)
+            {
+                CaptureGUILog.LOG(LogLevel.Error, "open {0} failed: {1}", file, ex.Message);
+            }
         }
         #endregion
 

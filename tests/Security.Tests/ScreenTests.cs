@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ObmeRen;
@@ -313,6 +315,23 @@ namespace Security.Tests
             m_win.Click(Button(box, "yesBtn"));
             Assert.True(Until(() => RequestsAfter(before).Length > 0));
             Assert.Equal(new[] { "com.pritavio.CaptureClient.archiveLogs" }, RequestsAfter(before));
+        }
+
+        [Fact]
+        public void ViewLogsOpensTheLogFile()
+        {
+            // A stand-in for the desktop's opener, first on PATH, writes down what it is given.
+            string bin = Path.Combine(Path.GetTempPath(), "opener-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(bin);
+            string opened = Path.Combine(bin, "opened.txt");
+            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + opened + "\n");
+            Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + Environment.GetEnvironmentVariable("PATH"));
+            Directory.CreateDirectory(CaptureUtils.GuiLogsDir);
+            File.AppendAllText(CaptureUtils.getGuiLogFile(), "");
+
+            m_win.Click(Button(Screen<GuiAgentLogs>(), "viewLogsBtn"));
+            Assert.True(Until(() => File.Exists(opened) && File.ReadAllText(opened).Trim() == CaptureUtils.getGuiLogFile()));
         }
 
         // ----- ccMessageBox -----
