@@ -1148,7 +1148,7 @@ namespace ObmeRen
             this.mainTbl.RowStyles.Add(new RowStyle(SizeType.Absolute, 97F));
             this.mainTbl.RowStyles.Add(new RowStyle());
             this.mainTbl.RowStyles.Add(new RowStyle());
-            this.mainTbl.RowStyles.Add(new RowStyle(SizeType.Absolute, 100F));
+            this.mainTbl.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
             this.mainTbl.RowStyles.Add(new RowStyle(SizeType.Absolute, 20F));
             this.mainTbl.Size = new Size(635, 800);
             this.mainTbl.TabIndex = 5;
@@ -1236,9 +1236,9 @@ namespace ObmeRen
             this.ScanResultPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 40F));
             this.ScanResultPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 60F));
             this.ScanResultPanel.RowCount = 4;
-            this.ScanResultPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 20F));
-            this.ScanResultPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 19F));
-            this.ScanResultPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 19F));
+            this.ScanResultPanel.RowStyles.Add(new RowStyle());
+            this.ScanResultPanel.RowStyles.Add(new RowStyle());
+            this.ScanResultPanel.RowStyles.Add(new RowStyle());
             this.ScanResultPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 19F));
             this.ScanResultPanel.Dock = DockStyle.Fill;
             this.ScanResultPanel.Location = new Point(17, 134);

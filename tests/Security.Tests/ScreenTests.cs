@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -80,6 +81,30 @@ namespace Security.Tests
                 .Select(row => string.Join(" | ", MainWindow.All(row).Select(c => c.Text))).ToList());
         }
 
+        // Each named control must lie inside every container up to the screen, top to bottom, and a
+        // label must be as high as its text: Mono clips it or leaves it undrawn otherwise.
+        void AssertReadable(Control screen, params string[] names)
+        {
+            string unreadable = m_win.OnUi(() => string.Join("; ", names.Select(n => Part(screen, n)).Where(c =>
+            {
+                bool fits = !(c is Label) || c.Height >= c.PreferredSize.Height;
+                Rectangle r = c.Bounds;
+                for (Control p = c.Parent; fits && p != screen.Parent; r.Offset(p.Location), p = p.Parent)
+                {
+                    fits = r.Top >= 0 && r.Bottom <= p.ClientSize.Height;
+                }
+                return !fits;
+            }).Select(c => c.Name + " at " + c.Bounds + " in " + c.Parent.Name + " " + c.Parent.ClientSize)));
+            Assert.True(unreadable == "", unreadable);
+        }
+
+        // Only the margins lie between a control and the one above it.
+        void AssertFollows(Control screen, string upper, string lower)
+        {
+            Control above = Part(screen, upper), below = Part(screen, lower);
+            Assert.True(m_win.OnUi(() => below.Top - above.Bottom <= below.Margin.Top + above.Margin.Bottom), m_win.OnUi(() => above.Bottom + " to " + below.Top));
+        }
+
         string[] RequestsAfter(int count) { return MainWindow.Requests().Skip(count).ToArray(); }
 
         ccMessageBox OpenDialog()
@@ -116,6 +141,7 @@ namespace Security.Tests
         [Fact]
         public void ThreatsScreenListsFileThreatsAndBlockedWebThreats()
         {
+            m_win.Show();
             TestData.Exec("threats.db",
                 "INSERT INTO threats (ID, json) VALUES ('scr-thr-1', '{\"display_name\":\"Trojan.Scr\"}');" +
                 "INSERT INTO actions (threatId, file, time, action, status) VALUES ('scr-thr-1', @p0, '2024-03-04 05:06:07', 1, 0);",
@@ -127,16 +153,19 @@ namespace Security.Tests
             Control list = Part(Screen<ThreatFrm>(), "threatsTbl");
             Assert.True(TestData.WaitForWebEvents(() => RowTexts(list).Any(r => r.Contains("row-threat.exe")) && RowTexts(list).Any(r => r.Contains("webprot-row.example"))),
                 string.Join("\n", RowTexts(list)));
+            AssertFollows(Screen<ThreatFrm>(), "infoLbl", "threatsTbl");
         }
 
         [Fact]
         public void StartScanAsksTheAgentToScanAndAbortStopsIt()
         {
+            m_win.Show();
             // No scan recorded yet, so the database leaves the button as it is.
             TestData.SetGeneral("agents.db", TestData.With(TestData.ProtectedAgents, "NextGenAvPolicyName", "Scan Policy 5"));
             Assert.True(Until(() => DBHandler.Instance.threatProtectionPolicyName == "Scan Policy 5"));
             CaptureClientBtn button = Button(Screen<ThreatFrm>(), "ScanSystemBtn");
             Assert.Equal("Start Scan", button.buttonText);
+            AssertReadable(Screen<ThreatFrm>(), "scanStatusLbl", "scanStatusData", "startTimeLbl", "startTimeLblData", "stopTimeLbl", "stopTimeData");
 
             int before = MainWindow.Requests().Length;
             m_win.Click(button);

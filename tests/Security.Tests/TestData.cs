@@ -163,6 +163,8 @@ namespace Security.Tests
             ManualResetEvent ready = new ManualResetEvent(false);
             Thread ui = new Thread(() =>
             {
+                // Text is measured and drawn as Program.Main sets it.
+                Application.SetCompatibleTextRenderingDefault(false);
                 Program.gMainForm = Form = new Form1();
                 Form.setup(false);
                 ready.Set();
