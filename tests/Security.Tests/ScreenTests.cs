@@ -246,6 +246,7 @@ namespace Security.Tests
             Assert.True(TestData.WaitForWebEvents(() => RowTexts(sites).Any(r => r.Contains("cf-blocked.example"))), string.Join("\n", RowTexts(sites)));
             // The list keeps within the screen, so its scroll bar can be reached.
             Assert.True(m_win.OnUi(() => sites.Width <= web.Width), m_win.OnUi(() => sites.Width + " > " + web.Width));
+            AssertFollows(web, "webCFInfoLbl", "wcfItemsTbl");
             Assert.True(Until(() => Text(web, "webCFInfoLbl") == "Capture Client has blocked following " + RowTexts(sites).Count + " web sites:"),
                 Text(web, "webCFInfoLbl"));
         }
