@@ -627,7 +627,7 @@ namespace ObmeRen
             
             Size sz = newSz;
             // Width is left unbounded, so only the height limits the table.
-            sz.Width = int.MaxValue;// max value
+            sz.Width = 0;// no maximum: int.MaxValue left Mono unable to repaint the list
             sz.Height = sz.Height - (this.atpItemsTbl.Top + this.atpItemsTbl.Margin.Top);// table size.
             this.atpItemsTbl.Size = sz;
             this.atpItemsTbl.MaximumSize = sz;

@@ -105,6 +105,18 @@ namespace Security.Tests
             Assert.True(m_win.OnUi(() => below.Top - above.Bottom <= below.Margin.Top + above.Margin.Bottom), m_win.OnUi(() => above.Bottom + " to " + below.Top));
         }
 
+        // Whether, once the user opens its screen, the control paints its area again when asked to.
+        bool Repaints(string caption, Control c)
+        {
+            ListBox nav = m_win.Find<ListBox>();
+            int paints = 0;
+            PaintEventHandler count = (s, e) => paints += c.ClientRectangle.Contains(e.ClipRectangle) ? 1 : 0;
+            m_win.OnUi(() => { nav.SelectedItem = caption; c.Paint += count; c.Invalidate(); return 0; });
+            bool painted = Until(() => m_win.OnUi(() => paints) > 0, 5);
+            m_win.OnUi(() => { c.Paint -= count; nav.SelectedIndex = 0; return 0; });
+            return painted;
+        }
+
         string[] RequestsAfter(int count) { return MainWindow.Requests().Skip(count).ToArray(); }
 
         ccMessageBox OpenDialog()
@@ -218,6 +230,7 @@ namespace Security.Tests
                 string.Join("\n", RowTexts(files)));
             Func<string> analysed = () => RowTexts(files).Count == 1 ? "1 file:" : RowTexts(files).Count + " files:";
             Assert.True(Until(() => Text(atp, "atpFilesLbl") == "Capture ATP has analyzed " + analysed()), Text(atp, "atpFilesLbl"));
+            Assert.True(Repaints("CAPTURE ATP", files));
         }
 
         // ----- WebCFForm -----
