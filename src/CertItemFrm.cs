@@ -8,7 +8,8 @@ namespace ObmeRen
     /// <summary>
     /// One certificate row of the trusted-certificates screen: an icon, the certificate name, its
     /// type and its expiry. TrustedCertFrm docks it to Fill in an AutoSize row, so the row takes
-    /// this control's height.
+    /// this control's height; its maximum keeps it so where Mono gives the last row the list's
+    /// spare height.
     /// </summary>
     public class CertItemFrm : UserControl
     {
@@ -212,6 +213,7 @@ namespace ObmeRen
             this.DoubleBuffered = true;
             this.Margin = new Padding(0, 0, 0, 10);
             this.MinimumSize = new Size(0, 70);
+            this.MaximumSize = new Size(0, 70);
             this.Name = "CertItemFrm";
             this.Size = new Size(653, 70);
             this.tableLayoutPanel1.ResumeLayout(false);

@@ -421,7 +421,7 @@ namespace ObmeRen
             newSz.Height -= 20;
             this.MinimumSize = newSz;
             Size szMax = newSz;
-            szMax.Width = Int32.MaxValue;
+            szMax.Width = 0;// no maximum: int.MaxValue left Mono unable to repaint the list
             // Example at the designer layout: a 709x600 size gives a minimum of 673x580. The
             // table's top is 224 and its top margin 20, so its height is capped at 580 - 244 =
             // 336.

@@ -269,6 +269,7 @@ namespace Security.Tests
         [Fact]
         public void TrustedCertificatesListsEachCertificateWithExpiryAndType()
         {
+            m_win.Show();
             const long validTo = 2000000000L;
             string policy = "{\"agentPolicySettings\":{\"certificates\":[{\"name\":\"Test Root CA\",\"validTo\":" + validTo +
                 ",\"issuer\":{\"CN\":\"Test Root CA\"},\"issuerStr\":\"CN=Test Root CA\",\"subjectStr\":\"CN=Test Root CA\",\"pemData\":\"" +
@@ -282,6 +283,11 @@ namespace Security.Tests
             Assert.True(Until(() => Text(certs, "policyLbl") == "Cert Policy 4"
                 && RowTexts(table).Any(r => r.Contains("Test Root CA") && r.Contains(expires) && r.Contains("Root certificate authority"))),
                 string.Join("\n", RowTexts(table)));
+            AssertReadable(certs, "policyUpdateTxtLbl", "policyUpdateLbl");
+            // A certificate row is as high as its icon, so its three lines stay together.
+            Control icon = Part(certs, "certIconLbl");
+            Assert.True(m_win.OnUi(() => icon.Parent.Height <= icon.Height + icon.Margin.Vertical), m_win.OnUi(() => icon.Parent.Height.ToString()));
+            Assert.True(Repaints("TRUSTED CERTIFICATES", table));
         }
 
         // ----- PolicyFrm -----
