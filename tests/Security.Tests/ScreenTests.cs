@@ -316,6 +316,7 @@ namespace Security.Tests
         [Fact]
         public void SummaryShowsRegistrationAndLicenceFacts()
         {
+            m_win.Show();
             const long expiry = 1900000000L;
             TestData.SetGeneral("config.db", TestData.With(TestData.RegisteredConfig, "TenantName", "Summary Tenant", "TenantID", "t-sum-9",
                 "DeviceID", "d-sum-9", "LicenseExpiration", expiry, "LicenseLevel", "premium"));
@@ -323,6 +324,7 @@ namespace Security.Tests
             AssertShows(Screen<SummaryFrm>(), "tentantNameLbl", "Summary Tenant", "tenantIDLbl", "T-SUM-9", "deviceIDLbl", "D-SUM-9",
                 "licTypeLbl", "Capture Client Premier",
                 "licStatusLbl", "Valid through " + DateTimeOffset.FromUnixTimeSeconds(expiry).LocalDateTime.ToString("hh:mm:ss tt MMM dd, yyyy"));
+            AssertReadable(Screen<SummaryFrm>(), "licTypeLbl", "licStatusLbl", "MgmtSrvLbl", "tentantNameLbl", "deviceIDLbl", "installTokenLbl");
         }
 
         // ----- SupportForm -----
