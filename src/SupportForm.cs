@@ -396,7 +396,7 @@ namespace ObmeRen
             this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle());
             this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 35F));
             this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 15F));
-            this.tableLayoutPanel1.Size = new System.Drawing.Size(559, 140);
+            this.tableLayoutPanel1.Size = new System.Drawing.Size(559, 150);
             this.tableLayoutPanel1.TabIndex = 2;
             // 
             // tableLayoutPanel2
@@ -468,7 +468,7 @@ namespace ObmeRen
             // eulaLbl
             // 
             this.eulaLbl.AutoSize = true;
-            this.eulaLbl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.eulaLbl.Anchor = System.Windows.Forms.AnchorStyles.None;
             this.eulaLbl.Location = new System.Drawing.Point(3, 55);
             this.eulaLbl.Name = "eulaLbl";
             this.eulaLbl.Size = new System.Drawing.Size(290, 15);
@@ -505,7 +505,7 @@ namespace ObmeRen
             this.mainTbl.RowStyles.Add(new System.Windows.Forms.RowStyle());
             this.mainTbl.RowStyles.Add(new System.Windows.Forms.RowStyle());
             this.mainTbl.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 43F));
-            this.mainTbl.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
+            this.mainTbl.RowStyles.Add(new System.Windows.Forms.RowStyle());
             this.mainTbl.Size = new System.Drawing.Size(559, 613);
             this.mainTbl.TabIndex = 3;
             // 

@@ -332,9 +332,12 @@ namespace Security.Tests
         [Fact]
         public void SupportShowsVersionAndMessageAndSendsADiagnosticReport()
         {
+            m_win.Show();
             SupportForm support = Screen<SupportForm>();
             Version v = typeof(Program).Assembly.GetName().Version;
             Assert.Equal(string.Format("Version {0}.{1}.{2} ({3})", v.Major, v.Minor, v.Build, v.Revision), Text(support, "VersionLbl"));
+            AssertReadable(support, "eulaLbl");
+            AssertFollows(support, "TSRTxtLbl", "sendReportBtn");
 
             TestData.SetGeneral("config.db", TestData.With(TestData.RegisteredConfig, "CustomSupportInfo", "<p>Call the <b>help desk</b> on 555</p>"));
             AssertShows(support, "customerMsgLbl", "Call the <b>help desk</b> on 555");
