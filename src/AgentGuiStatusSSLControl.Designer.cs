@@ -65,7 +65,7 @@ namespace ObmeRen
             this.SectionHeaderPnl.RowCount = 2;
             this.SectionHeaderPnl.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.SectionHeaderPnl.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 1F));
-            this.SectionHeaderPnl.Size = new System.Drawing.Size(885, 54);
+            this.SectionHeaderPnl.Size = new System.Drawing.Size(885, 58);
             this.SectionHeaderPnl.TabIndex = 0;
             // 
             // SectionHeaderLbl
