@@ -104,7 +104,7 @@ namespace ObmeRen
 
             this.Controls.Add(this.contentPnl);
             this.Controls.Add(this.navList);
-            this.ClientSize = new Size(760, 820);
+            this.ClientSize = new Size(860, 820);
             this.MinimumSize = new Size(600, 500);
             this.Icon = Resources.appicon;
             this.StartPosition = FormStartPosition.CenterScreen;

@@ -81,20 +81,13 @@ namespace Security.Tests
                 .Select(row => string.Join(" | ", MainWindow.All(row).Select(c => c.Text))).ToList());
         }
 
-        // Each named control must lie inside every container up to the screen, top to bottom, and a
-        // label must be as high as its text: Mono clips it or leaves it undrawn otherwise.
+        // Each named control must show whole inside the window, and a label must be as high as its
+        // text: Mono clips it or leaves it undrawn otherwise.
         void AssertReadable(Control screen, params string[] names)
         {
-            string unreadable = m_win.OnUi(() => string.Join("; ", names.Select(n => Part(screen, n)).Where(c =>
-            {
-                bool fits = !(c is Label) || c.Height >= c.PreferredSize.Height;
-                Rectangle r = c.Bounds;
-                for (Control p = c.Parent; fits && p != screen.Parent; r.Offset(p.Location), p = p.Parent)
-                {
-                    fits = r.Top >= 0 && r.Bottom <= p.ClientSize.Height;
-                }
-                return !fits;
-            }).Select(c => c.Name + " at " + c.Bounds + " in " + c.Parent.Name + " " + c.Parent.ClientSize)));
+            string unreadable = string.Join("; ", names.Select(n => Part(screen, n))
+                .Where(c => !m_win.ShowsWhole(c) || m_win.OnUi(() => c is Label && c.Height < c.PreferredSize.Height))
+                .Select(c => m_win.OnUi(() => c.Name + " at " + c.Bounds + " in " + c.Parent.Name + " " + c.Parent.ClientSize)));
             Assert.True(unreadable == "", unreadable);
         }
 
@@ -177,7 +170,6 @@ namespace Security.Tests
             Assert.True(Until(() => DBHandler.Instance.threatProtectionPolicyName == "Scan Policy 5"));
             CaptureClientBtn button = Button(Screen<ThreatFrm>(), "ScanSystemBtn");
             Assert.Equal("Start Scan", button.buttonText);
-            AssertReadable(Screen<ThreatFrm>(), "scanStatusLbl", "scanStatusData", "startTimeLbl", "startTimeLblData", "stopTimeLbl", "stopTimeData");
 
             int before = MainWindow.Requests().Length;
             m_win.Click(button);
@@ -187,6 +179,12 @@ namespace Security.Tests
             Assert.True(Until(() => RequestsAfter(before).Contains("com.pritavio.CaptureClient.stopScanThreat")));
             Assert.Equal(new[] { ScanRequest, "com.pritavio.CaptureClient.stopScanThreat" }, RequestsAfter(before));
             Assert.Equal("Start Scan", button.buttonText);
+
+            // The agent's record of the scan shows whole.
+            TestData.SetGeneral("agents.db", TestData.With(TestData.ProtectedAgents, "NextGenAvLastScanStatus", "Completed",
+                "NextGenAvLastStartScanTime", 1765000000, "NextGenAvLastStopScanTime", 1765000600));
+            Assert.True(Until(() => Text(Screen<ThreatFrm>(), "stopTimeData").EndsWith("2025")));
+            AssertReadable(Screen<ThreatFrm>(), "scanStatusLbl", "scanStatusData", "startTimeLbl", "startTimeLblData", "stopTimeLbl", "stopTimeData");
         }
 
         // ----- ThreatProctFrm -----
