@@ -123,8 +123,8 @@ namespace ObmeRen
         }
 
         /// <summary>
-        /// Opens the file with its program: through the shell on Windows, elsewhere with the
-        /// desktop's opener, xdg-open. A file that can't be opened is logged.
+        /// Opens the file or URL with its program: through the shell on Windows, elsewhere with the
+        /// desktop's opener, xdg-open. One that can't be opened is logged.
         /// </summary>
         public static void useShellExecuteWrapper(string verb, string file)
         {

@@ -426,7 +426,7 @@ namespace ObmeRen
         {
             // The label text comes from getMgmtSrv, so the link opens the console URI, the
             // override or the default with the shell's handler.
-            Process.Start(MgmtSrvLbl.Text);
+            CaptureUtils.useShellExecuteWrapper("open", MgmtSrvLbl.Text);
         }
 
         private void clientPolicyLbl_MouseHover(object sender, EventArgs e)

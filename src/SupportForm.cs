@@ -318,7 +318,7 @@ namespace ObmeRen
 
         private void eulaLbl_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Process.Start("https://www.pritavio.com/legal/end-user-product-agreements");
+            CaptureUtils.useShellExecuteWrapper("open", "https://www.pritavio.com/legal/end-user-product-agreements");
         }
 
 #region Designer Code

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using ObmeRen;
 using Xunit;
@@ -325,6 +326,21 @@ namespace Security.Tests
             AssertReadable(Screen<SummaryFrm>(), "licTypeLbl", "licStatusLbl", "MgmtSrvLbl", "tentantNameLbl", "deviceIDLbl", "installTokenLbl");
         }
 
+        [Fact]
+        public void SummaryLinkOpensTheManagementServer()
+        {
+            string opened = Opener();
+            TestData.SetGeneral("config.db", TestData.With(TestData.RegisteredConfig, "BaseUri", "https://override.link.example"));
+            LinkLabel link = (LinkLabel)Part(Screen<SummaryFrm>(), "MgmtSrvLbl");
+            AssertShows(Screen<SummaryFrm>(), "MgmtSrvLbl", "https://override.link.example");
+
+            // The user's click, raised on the UI thread: what it throws reaches the test.
+            MethodInfo onLinkClicked = typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance);
+            m_win.OnUi(() => onLinkClicked.Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) }));
+            Assert.True(Until(() => File.Exists(opened) && File.ReadAllText(opened).Trim() == "https://override.link.example"));
+            Assert.True(m_win.OnUi(() => !m_win.Form.IsDisposed));
+        }
+
         // ----- SupportForm -----
 
         [Fact]
@@ -369,16 +385,23 @@ namespace Security.Tests
             Assert.Equal(new[] { "com.pritavio.CaptureClient.archiveLogs" }, RequestsAfter(before));
         }
 
-        [Fact]
-        public void ViewLogsOpensTheLogFile()
+        // A stand-in for the desktop's opener, first on PATH, writes down what it is given in the
+        // file whose path this gives.
+        static string Opener()
         {
-            // A stand-in for the desktop's opener, first on PATH, writes down what it is given.
             string bin = Path.Combine(Path.GetTempPath(), "opener-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(bin);
             string opened = Path.Combine(bin, "opened.txt");
             File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + opened + "\n");
             Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
             Environment.SetEnvironmentVariable("PATH", bin + ":" + Environment.GetEnvironmentVariable("PATH"));
+            return opened;
+        }
+
+        [Fact]
+        public void ViewLogsOpensTheLogFile()
+        {
+            string opened = Opener();
             Directory.CreateDirectory(CaptureUtils.GuiLogsDir);
             File.AppendAllText(CaptureUtils.getGuiLogFile(), "");
 
