@@ -202,13 +202,13 @@ namespace ObmeRen
             trayIcon.DoubleClick += (s, e) => showMainWindow();
             trayIcon.Visible = true;
 
+            // Polled before the monitors start, whose first pass may bring up the reboot prompt.
+            m_comTimer = new System.Threading.Timer(this.comTimer_Tick, null, 0, COM_FILE_POLL_MS);
             m_dbHandler.addConfigChangeCB(new Func<string, int>(this.configChanged));
             CFCEventDB.Instance.addCFCEventChangeCB(new Func<List<WebProtectionItemInfo>, int>(this.webEventsChanged));
             m_dbHandler.SetupDBMonitor();
             ThreatDBHandler.Instance.SetupDBMonitor();
             CFCEventDB.Instance.SetupDBMonitor();
-
-            m_comTimer = new System.Threading.Timer(this.comTimer_Tick, null, 0, COM_FILE_POLL_MS);
         }
 
         /// <summary>
@@ -268,8 +268,9 @@ namespace ObmeRen
             m_comTimer.Dispose();
             trayIcon.Visible = false;
             trayIcon.Dispose();
-            Close();
-            Application.ExitThread();
+            // An open modal dialog runs a message loop of its own, which under Mono takes the quit
+            // message and leaves the program's loop waiting: the program ends here instead.
+            Environment.Exit(0);
         }
 
         // Closing the window keeps the program in the tray; only quit ends it.
@@ -317,7 +318,7 @@ namespace ObmeRen
         }
 
         // A callback that arrives after quitting does nothing: quit sets the flag under this lock
-        // before the window closes.
+        // before the program ends.
         private void runOnUiThread(MethodInvoker action)
         {
             lock (m_quitLock)

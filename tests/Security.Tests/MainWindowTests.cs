@@ -138,6 +138,22 @@ namespace Security.Tests
         [Fact]
         public void QuitRequestEndsTheProgramCleanlyRightAfterAConfigChange()
         {
+            Assert.Equal(0, ExitCodeOfQuitAfter("PolicyName", "Quit Policy", "protection reboot = False"));
+        }
+
+        // The prompt is a modal dialog, with a message loop of its own; at start it comes up
+        // before the program's loop runs.
+        [Fact]
+        public void QuitRequestEndsTheProgramWhileTheRebootPromptIsOpen()
+        {
+            Assert.Equal(0, ExitCodeOfQuitAfter("ThreatProtectionRebootNeed", "1", "protection reboot = True"));
+            Assert.Equal(0, ExitCodeOfQuitAfter("ThreatProtectionRebootNeed", "1", "protection reboot = True", true));
+        }
+
+        // Sets the config.db value once the program runs (or before it starts), writes "quit" a
+        // second after the log shows the line, and gives the exit code.
+        static int ExitCodeOfQuitAfter(string key, string value, string logLine, bool beforeStart = false)
+        {
             string dir = Path.Combine(Path.GetTempPath(), "gui-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             foreach (string f in Directory.GetFiles(TestData.Dir))
@@ -148,6 +164,11 @@ namespace Security.Tests
             File.Copy(Path.Combine(TestData.Dir, "res", "lang_EN.xml"), Path.Combine(dir, "res", "lang_EN.xml"));
             File.Delete(Path.Combine(dir, "gui_com.txt"));
             string log = Path.Combine(dir, "logs", "CaptureClientGui.log");
+            Action change = () => TestData.Exec(Path.Combine(dir, "config.db"), "INSERT OR REPLACE INTO general (key, value) VALUES (@p0, @p1);", key, value);
+            if (beforeStart)
+            {
+                change();
+            }
 
             using (Process gui = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(dir, "Security.exe") + "\"") { UseShellExecute = false }))
             {
@@ -155,11 +176,15 @@ namespace Security.Tests
                 {
                     Assert.True(TestData.WaitFor(() => File.Exists(log) && File.ReadAllText(log).Contains("protection reboot"), 60));
                     Assert.False(gui.HasExited);
-                    TestData.Exec(Path.Combine(dir, "config.db"), "UPDATE general SET value = @p0 WHERE key = 'PolicyName';", "Quit Policy");
+                    if (!beforeStart)
+                    {
+                        change();
+                    }
+                    Assert.True(TestData.WaitFor(() => File.ReadAllText(log).Contains(logLine), 60));
                     Thread.Sleep(1000);
                     File.WriteAllText(Path.Combine(dir, "gui_com.txt"), "quit");
                     Assert.True(gui.WaitForExit(30000));
-                    Assert.Equal(0, gui.ExitCode);
+                    return gui.ExitCode;
                 }
                 finally
                 {
