@@ -276,7 +276,7 @@ namespace ObmeRen
         // Closing the window keeps the program in the tray; only quit ends it.
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (!m_quitting && e.CloseReason == CloseReason.UserClosing)
+            if (e.CloseReason == CloseReason.UserClosing)
             {
                 e.Cancel = true;
                 Hide();
