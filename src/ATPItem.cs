@@ -29,7 +29,8 @@ namespace ObmeRen
         #region Methods
         private void addToolTip()
         {
-            var toolTip1 = new ToolTip();
+            this.components = new Container();
+            var toolTip1 = new ToolTip(this.components);
             toolTip1.AutoPopDelay = Int32.MaxValue;
             toolTip1.InitialDelay = 500;
             toolTip1.ReshowDelay = 500;
@@ -206,6 +207,7 @@ namespace ObmeRen
             ccMessageBox.Width = 596;
             ccMessageBox.Height = 242;
             ccMessageBox.ShowDialog();
+            ccMessageBox.Dispose();
         }
 
         private void atpVerdictLbl_Click(object sender, EventArgs e)

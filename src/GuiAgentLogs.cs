@@ -125,6 +125,7 @@ namespace ObmeRen
                 // end where the path should follow.
                 msgStr = msgStr + " '" + gui_log_file + "'";
                 _ = MessageBox.Show(f, msgStr, "PritaVio Capture Client", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, (MessageBoxOptions)0x00002000);
+                f.Dispose();
             }
         }
 
@@ -150,6 +151,7 @@ namespace ObmeRen
             if (LocalizationUtils.isEnglish() == false)
                 customMessageBox.setBtnText((string)m_textTable["yes"], (string)m_textTable["no"], "", "");
             customMessageBox.ShowDialog();
+            customMessageBox.Dispose();
 
             // Any answer other than Yes, including closing the dialog, leaves the logs untouched.
             if (customMessageBox.getMsgResult() != DialogResult.Yes)

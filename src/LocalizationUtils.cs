@@ -132,7 +132,14 @@ namespace ObmeRen
             reader.XmlResolver = null;
 
             XmlDocument xmlDoc = new XmlDocument();
-            xmlDoc.Load(reader);
+            try
+            {
+                xmlDoc.Load(reader);
+            }
+            finally
+            {
+                reader.Close();
+            }
             // The form name is spliced into the XPath unescaped, so a name containing an
             // apostrophe breaks the query; Name is a child element here while name and text are
             // attributes of each Control.
@@ -144,7 +151,7 @@ namespace ObmeRen
                     // get name, text vaule from xml
                     XmlNode nodeName = node.SelectSingleNode("@name");
                     XmlNode nodeText = node.SelectSingleNode("@text");
-                    if (nodeName != null) // add if the name attribute exists.
+                    if (nodeName != null && nodeText != null) // add if the name and text attributes exist.
                     {
                         // Keys are lower-cased so lookups in GetSubControls and updateControlNames
                         // match regardless of case; a repeated name throws ArgumentException,
@@ -157,7 +164,6 @@ namespace ObmeRen
                     Console.WriteLine(ex.ToString());
                 }
             }
-            reader.Close();
 
             return ht;
         }

@@ -25,7 +25,7 @@ namespace ObmeRen
 
         public override Encoding Encoding
         {
-            get { return new ASCIIEncoding(); }
+            get { return base.Encoding; }
         }
 
         public override void WriteLine(string message)
@@ -35,8 +35,14 @@ namespace ObmeRen
 
             // The mutex keeps each prefixed line whole when several threads log at once.
             m_writerMtx.WaitOne();
-            base.WriteLine(string.Format("{0}\t{1}{2}", dateVal, headerStr, message));
-            m_writerMtx.ReleaseMutex();
+            try
+            {
+                base.WriteLine(string.Format("{0}\t{1}{2}", dateVal, headerStr, message));
+            }
+            finally
+            {
+                m_writerMtx.ReleaseMutex();
+            }
         }
 
         public override void Write(string message)
@@ -45,9 +51,15 @@ namespace ObmeRen
             string headerStr = getProcThreadInfo();
 
             m_writerMtx.WaitOne();
-            // Write also ends with a newline, so each call becomes its own log line.
-            base.Write(string.Format("{0}\t{1}{2}\n", dateVal, headerStr, message));
-            m_writerMtx.ReleaseMutex();
+            try
+            {
+                // Write also ends with a newline, so each call becomes its own log line.
+                base.Write(string.Format("{0}\t{1}{2}\n", dateVal, headerStr, message));
+            }
+            finally
+            {
+                m_writerMtx.ReleaseMutex();
+            }
         }
 
         static private string getProcThreadInfo()

@@ -54,6 +54,10 @@ namespace ObmeRen
                     Application.EnableVisualStyles();
                     Application.SetCompatibleTextRenderingDefault(false);
 
+                    // Check for the later update of the user files on app upgrade.
+                    // Needs to be done before any user setting are loaded.
+                    CaptureUtils.updateUserCheck();
+
                     bool showWindow = Settings.Default.ShowGuiWindowsOnStartUp;
                     // Only an exact lowercase "show" forces the window open; other arguments keep
                     // the saved setting.
@@ -63,7 +67,7 @@ namespace ObmeRen
                     }
 
                     // When the log folder cannot be created, the app still runs, but without the
-                    // file log and before the user check.
+                    // file log.
                     if (CaptureUtils.CreateLogDir() == true)
                     {
                         writer = new PrefixedWriter(CaptureUtils.getGuiLogPath(), true);
@@ -72,9 +76,6 @@ namespace ObmeRen
                         // lines on disk if the process dies.
                         Console.SetOut(writer);
 
-                        // Check for the later update of the user files on app upgrade.
-                        // Needs to be done before any user setting are loaded.
-                        CaptureUtils.updateUserCheck();
                         CaptureGUILog.init();
 
                         gMainForm = new Form1();
@@ -123,10 +124,8 @@ namespace ObmeRen
             catch (Exception exp)
             {
                 string errorString = exp.StackTrace;
-                // A crash dump is written only when the log writer exists; otherwise the exception
-                // is swallowed.
-                if( writer != null )
-                    CCWinGuiDump.writeCrash(exp);
+                // Logged, and dumped to a file when the log folder can be created.
+                CCWinGuiDump.writeCrash(exp);
             }
             
         }

@@ -38,14 +38,19 @@ namespace ObmeRen
         public void sendSuspiciousCB(int cnt, int threatCnt)
         {
             m_suspicioucChangeMutex.WaitOne();
-
-            foreach (Func<int, int, int> f in this.m_suspiciousChangeCBs)
+            try
             {
-                // Listeners run in order of registration while the mutex is held; the mutex is
-                // only released if none of them throws.
-                f.Invoke(cnt, threatCnt);
+                foreach (Func<int, int, int> f in this.m_suspiciousChangeCBs)
+                {
+                    // Listeners run in order of registration while the mutex is held; the mutex is
+                    // released even when one of them throws.
+                    f.Invoke(cnt, threatCnt);
+                }
             }
-            m_suspicioucChangeMutex.ReleaseMutex();
+            finally
+            {
+                m_suspicioucChangeMutex.ReleaseMutex();
+            }
         }
     }
 }

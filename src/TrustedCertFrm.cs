@@ -163,7 +163,7 @@ namespace ObmeRen
                 X509Extension e = enumerator.Current;
                 // Only the Basic Constraints CA flag counts. A certificate without that extension
                 // is treated as not a CA.
-                if (e.Oid.FriendlyName == "Basic Constraints")
+                if (e.Oid.Value == "2.5.29.19")
                 {
                     if (((X509BasicConstraintsExtension)e).CertificateAuthority)
                     {
@@ -222,6 +222,10 @@ namespace ObmeRen
                 agentPolicySettingsItem asi = serializer.Deserialize<SSLPolicy>(certPolicy).agentPolicySettings;
                 // Clearing first stops a rebuild from appending duplicates. Because it happens
                 // before the loop, a failure part-way leaves a partial list.
+                while (certTable.Controls.Count > 0)
+                {
+                    certTable.Controls[0].Dispose();
+                }
                 certTable.Controls.Clear();
                 certTable.RowStyles.Clear();
                 System.GC.Collect();

@@ -2,8 +2,10 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using ObmeRen;
 using Xunit;
 
@@ -175,6 +177,19 @@ namespace Security.Tests
             Assert.Equal("THREAT DETECTED", table["threatdetected"]);
             Assert.Equal("Pending Reboot!", LocalizationUtils.ReadResource("Extensions")["reboot_needed"]);
             Assert.Empty(LocalizationUtils.ReadResource("NoSuchForm"));
+        }
+    }
+
+    public class LogWriterTests
+    {
+        [Fact]
+        public void AFailedWriteLeavesTheLogToOtherThreads()
+        {
+            // A full disk: each line fails as the writer flushes it.
+            PrefixedWriter writer = new PrefixedWriter("/dev/full", false) { AutoFlush = true };
+            Assert.Throws<IOException>(() => writer.WriteLine("first"));
+            Task other = Task.Run(() => Assert.Throws<IOException>(() => writer.Write("second")));
+            Assert.True(other.Wait(5000));
         }
     }
 }
