@@ -37,7 +37,7 @@ namespace ObmeRen
             m_writerMtx.WaitOne();
             try
             {
-                base.WriteLine(string.Format("{0}\t{1}{2}", dateVal, headerStr, message));
+                base.Write(string.Format("{0}\t{1}{2}", dateVal, headerStr, message) + NewLine);
             }
             finally
             {

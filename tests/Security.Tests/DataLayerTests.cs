@@ -183,6 +183,19 @@ namespace Security.Tests
     public class LogWriterTests
     {
         [Fact]
+        public void EachLineIsPrefixedOnce()
+        {
+            string file = Path.GetTempFileName();
+            using (PrefixedWriter writer = new PrefixedWriter(file, false))
+            {
+                writer.WriteLine("started");
+            }
+            string[] lines = File.ReadAllLines(file);
+            Assert.Single(lines);
+            Assert.Matches(@"^[^\t]+\tGUI\[\d+:\d+\]\t+started$", lines[0]);
+        }
+
+        [Fact]
         public void AFailedWriteLeavesTheLogToOtherThreads()
         {
             // A full disk: each line fails as the writer flushes it.
