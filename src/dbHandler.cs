@@ -262,7 +262,7 @@ namespace ObmeRen
                     Thread.Sleep(200);
                     using (DataTable tbl = readInConfigData(m_configConnectionStr))
                     {
-                        // A null table means the open failed. The pass ends without calling any
+                        // A null table means the read failed. The pass ends without calling any
                         // callback, so screens keep their previous values.
                         if (tbl == null)
                         {
@@ -436,7 +436,7 @@ namespace ObmeRen
                     updateReread(false);
                     using (DataTable tbl = readInConfigData(m_agentsConnectionStr))
                     {
-                        // Unlike the config path, a failed open leaves the flag set. A later pass
+                        // Unlike the config path, a failed read leaves the flag set. A later pass
                         // then knows a read is still owed.
                         if (tbl == null)
                         {
@@ -587,9 +587,8 @@ namespace ObmeRen
 
         /// <summary>
         /// Reads every key/value pair from table general. CAST to TEXT makes every value a string,
-        /// which the run*Qry helpers then parse. Returns null only when the open, or an error
-        /// outside the inner handlers, fails. If the command or reader fails, the table is returned
-        /// empty, and every getter then returns its empty-table default.
+        /// which the run*Qry helpers then parse. Returns null when the open, the command or the
+        /// reader fails, for example while the writer holds the file locked.
         /// </summary>
         private DataTable readInConfigData(string connectStr)
         {
@@ -616,6 +615,7 @@ namespace ObmeRen
                                     {
                                     Console.WriteLine("Error exceting db cmd with str : "+ connectStr);
                                         CCWinGuiDump.writeCrash(ex);
+                                        dt = null;
                                     }
                                 }
                             }
@@ -623,6 +623,7 @@ namespace ObmeRen
                             {
                                 Console.WriteLine("exception during ExecuteReader: " + ex.ToString());
                                 CCWinGuiDump.writeCrash(ex);
+                                dt = null;
                             }
                         }
                         m_confgisConnection.Close();

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Data.SQLite;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using ObmeRen;
@@ -56,6 +58,21 @@ namespace Security.Tests
             Assert.True(TestData.WaitFor(() => m_db.tenantName == "Tenant D"));
             Thread.Sleep(1000);
             Assert.False(m_db.isConnectionOffline);
+        }
+
+        [Fact]
+        public void ReadWhileTheServiceHoldsConfigLockedKeepsTheValues()
+        {
+            TestData.SetGeneral("config.db", TestData.With(TestData.RegisteredConfig, "TenantName", "Tenant L"));
+            Assert.True(TestData.WaitFor(() => m_db.tenantName == "Tenant L"));
+            // The service writes on past the follow-up read, 3 s after the change.
+            using (SQLiteConnection con = new SQLiteConnection("Data Source=" + Path.Combine(TestData.Dir, "config.db")))
+            {
+                con.Open();
+                new SQLiteCommand("BEGIN EXCLUSIVE", con).ExecuteNonQuery();
+                Assert.False(TestData.WaitFor(() => m_db.tenantName != "Tenant L", 6));
+                new SQLiteCommand("ROLLBACK", con).ExecuteNonQuery();
+            }
         }
 
         [Fact]
