@@ -319,11 +319,16 @@ namespace ObmeRen
             CaptureUtils.changeVisiblityOnControl(this.ATPdscLbl, !isATPOn);
             CaptureUtils.changeVisiblityOnControl(this.atpSettingsTbl, isATPOn);
 
-            // With the feature off, ATP callbacks stop and the shown rows are removed.
-            // m_atpInfoDictionary is left as it is.
+            // With the feature off, ATP callbacks stop and the shown rows and their entries are
+            // removed, so the update on the next registration lists every file again.
             if (!isATPOn)
             {
                 this.unregisterATPDBHandling();
+                this.m_atpInfoDictionary.Clear();
+                foreach (Control item in this.atpItemsTbl.Controls.Cast<Control>().ToList())
+                {
+                    item.Dispose();
+                }
                 this.atpItemsTbl.Controls.Clear();
                 this.atpItemsTbl.RowStyles.Clear();
                 GC.Collect();
@@ -439,6 +444,10 @@ namespace ObmeRen
             else if (malviolation == "Markasbenign")
             {
                 malviolation = markAsBenign;
+            }
+            else if (malviolation == "Quarantine")
+            {
+                malviolation = quarantine;
             }
             else if (malviolation == "Detect")
             {

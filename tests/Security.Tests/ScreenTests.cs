@@ -230,6 +230,12 @@ namespace Security.Tests
             Func<string> analysed = () => RowTexts(files).Count == 1 ? "1 file:" : RowTexts(files).Count + " files:";
             Assert.True(Until(() => Text(atp, "atpFilesLbl") == "Capture ATP has analyzed " + analysed()), Text(atp, "atpFilesLbl"));
             Assert.True(Repaints("CAPTURE ATP", files));
+
+            // The licence lapses and comes back: the analysed files are listed again.
+            TestData.SetGeneral("config.db", TestData.With(TestData.RegisteredConfig, "TenantName", "ATP Tenant 2"));
+            Assert.True(Until(() => Shown(atp, "atpLicLbl") && RowTexts(files).Count == 0));
+            TestData.SetGeneral("config.db", TestData.With(TestData.RegisteredConfig, "TenantName", "ATP Tenant 3", "LicenseLevel", "advanced"));
+            Assert.True(Until(() => RowTexts(files).Any(r => r.Contains("atp-sample.dll"))), string.Join("\n", RowTexts(files)));
         }
 
         // ----- WebCFForm -----
