@@ -464,10 +464,9 @@ namespace ObmeRen
                                             item.path = item.fullUrl;
 
        
-                                            // Tracks the ID of the last row read. With the first
-                                            // read's descending order, that is the lowest ID in
-                                            // the batch.
-                                            lastIdInBatch = Convert.ToInt32(id);
+                                            // Tracks the highest ID read, which with the first
+                                            // read's descending order is its first row.
+                                            lastIdInBatch = Math.Max(lastIdInBatch, Convert.ToInt32(id));
                                             item.popupMsg = popupMsg;
                                             item.viewTableRow = -1;
 

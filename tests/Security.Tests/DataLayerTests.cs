@@ -5,6 +5,7 @@ using System.Data.SQLite;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using ObmeRen;
 using Xunit;
@@ -180,6 +181,21 @@ namespace Security.Tests
             Assert.False(games.showPopupMalware);
 
             Assert.DoesNotContain(m_events, e => e.fullUrl.Contains("allowed.example"));
+        }
+
+        [Fact]
+        public void EventsOfTheFirstReadAreNotDeliveredAgain()
+        {
+            // As at start: the first read takes the newest events, newest first.
+            typeof(CFCEventDB).GetField("m_lastId", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(CFCEventDB.Instance, 0);
+            TestData.Exec("cfcevents.db",
+                "INSERT INTO cfe_events (Time, Reason, scheme, Domain) VALUES (@p0, 1, 'http', 'first-a.example');" +
+                "INSERT INTO cfe_events (Time, Reason, scheme, Domain) VALUES (@p0, 1, 'http', 'first-b.example');", CaptureUtils.secondsSenseEpoch());
+            Assert.True(TestData.WaitForWebEvents(() => m_events.Any(e => e.fullUrl.Contains("first-b.example"))));
+
+            TestData.Exec("cfcevents.db", "INSERT INTO cfe_events (Time, Reason, scheme, Domain) VALUES (@p0, 1, 'http', 'next.example');", CaptureUtils.secondsSenseEpoch());
+            Assert.True(TestData.WaitForWebEvents(() => m_events.Any(e => e.fullUrl.Contains("next.example"))));
+            Assert.Equal(1, m_events.Count(e => e.fullUrl.Contains("first-b.example")));
         }
     }
 
