@@ -84,7 +84,7 @@ namespace ObmeRen
             this.m_webThreatInfoDictionary[item.threatID].policy       = item.policy;
             this.m_webThreatInfoDictionary[item.threatID].blockedReason               = item.blockedReason;
             this.m_webThreatInfoDictionary[item.threatID].fullUrl      = item.fullUrl;
-            this.m_webThreatInfoDictionary[item.threatID].shortUrl     = item.fullUrl;
+            this.m_webThreatInfoDictionary[item.threatID].shortUrl     = item.shortUrl;
             this.m_webThreatInfoDictionary[item.threatID].user         = item.user;
             this.m_webThreatInfoDictionary[item.threatID].blocked      = item.blocked;
             this.m_webThreatInfoDictionary[item.threatID].overriden    = item.overriden;
@@ -406,6 +406,10 @@ namespace ObmeRen
         private void removeWCFTable()
         {
             this.unregisterWCFDBHandling();
+            foreach (Control l_ctrl in this.wcfItemsTbl.Controls.Cast<Control>().ToList())
+            {
+                l_ctrl.Dispose();
+            }
             this.wcfItemsTbl.Controls.Clear();
             this.wcfItemsTbl.RowStyles.Clear();
             GC.Collect();
