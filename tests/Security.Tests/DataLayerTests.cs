@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Data.SQLite;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using ObmeRen;
@@ -58,6 +60,21 @@ namespace Security.Tests
             Assert.True(TestData.WaitFor(() => m_db.tenantName == "Tenant D"));
             Thread.Sleep(1000);
             Assert.False(m_db.isConnectionOffline);
+        }
+
+        [Fact]
+        public void ReadWhileTheServiceHoldsConfigLockedKeepsTheValues()
+        {
+            TestData.SetGeneral("config.db", TestData.With(TestData.RegisteredConfig, "TenantName", "Tenant L"));
+            Assert.True(TestData.WaitFor(() => m_db.tenantName == "Tenant L"));
+            // The service writes on past the follow-up read, 3 s after the change.
+            using (SQLiteConnection con = new SQLiteConnection("Data Source=" + Path.Combine(TestData.Dir, "config.db")))
+            {
+                con.Open();
+                new SQLiteCommand("BEGIN EXCLUSIVE", con).ExecuteNonQuery();
+                Assert.False(TestData.WaitFor(() => m_db.tenantName != "Tenant L", 6));
+                new SQLiteCommand("ROLLBACK", con).ExecuteNonQuery();
+            }
         }
 
         [Fact]
@@ -165,6 +182,21 @@ namespace Security.Tests
             Assert.False(games.showPopupMalware);
 
             Assert.DoesNotContain(m_events, e => e.fullUrl.Contains("allowed.example"));
+        }
+
+        [Fact]
+        public void EventsOfTheFirstReadAreNotDeliveredAgain()
+        {
+            // As at start: the first read takes the newest events, newest first.
+            typeof(CFCEventDB).GetField("m_lastId", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(CFCEventDB.Instance, 0);
+            TestData.Exec("cfcevents.db",
+                "INSERT INTO cfe_events (Time, Reason, scheme, Domain) VALUES (@p0, 1, 'http', 'first-a.example');" +
+                "INSERT INTO cfe_events (Time, Reason, scheme, Domain) VALUES (@p0, 1, 'http', 'first-b.example');", CaptureUtils.secondsSenseEpoch());
+            Assert.True(TestData.WaitForWebEvents(() => m_events.Any(e => e.fullUrl.Contains("first-b.example"))));
+
+            TestData.Exec("cfcevents.db", "INSERT INTO cfe_events (Time, Reason, scheme, Domain) VALUES (@p0, 1, 'http', 'next.example');", CaptureUtils.secondsSenseEpoch());
+            Assert.True(TestData.WaitForWebEvents(() => m_events.Any(e => e.fullUrl.Contains("next.example"))));
+            Assert.Equal(1, m_events.Count(e => e.fullUrl.Contains("first-b.example")));
         }
     }
 
