@@ -122,22 +122,26 @@ namespace ObmeRen
             }
         }
         /// <summary>
-        /// Runs on the thread started by startScanSystemThread. The times and flag are updated
-        /// under lockObj so that spendTime reads a consistent pair.
+        /// Runs on the thread started by startScanSystemThread. The times, flag and labels are
+        /// updated on the UI thread under lockObj, so that spendTime reads a consistent pair and
+        /// this thread never waits for the lock the click handler holds while it joins this thread.
         /// </summary>
         void handleUpdating()
         {
-            lock (lockObj)
+            scanSystemBtn.BeginInvoke((MethodInvoker)delegate ()
             {
-                startTime = DateTime.Now;
-                stopTime = DateTime.Now;
+                lock (lockObj)
+                {
+                    startTime = DateTime.Now;
+                    stopTime = DateTime.Now;
 
-                isScanning = true;
-                scanSystemBtn.buttonText = "Abort Scan";
-                scanStatusData.Text = m_DBHandler.isNextGenAvDisabled == true ? "Not enabled" : m_DBHandler.avNextGenAvLastScanStatus;
-                scanStatusData.Text = "Started";
-                stopTimeData.Text = "-";
-            }
+                    isScanning = true;
+                    scanSystemBtn.buttonText = "Abort Scan";
+                    scanStatusData.Text = m_DBHandler.isNextGenAvDisabled == true ? "Not enabled" : m_DBHandler.avNextGenAvLastScanStatus;
+                    scanStatusData.Text = "Started";
+                    stopTimeData.Text = "-";
+                }
+            });
             CaptureUtils.startScanThreat();
         }
         void startScanSystemThread()

@@ -172,9 +172,16 @@ namespace Security.Tests
             CaptureClientBtn button = Button(Screen<ThreatFrm>(), "ScanSystemBtn");
             Assert.Equal("Start Scan", button.buttonText);
 
+            // The scan status changes on the UI thread only.
+            Label status = (Label)Part(Screen<ThreatFrm>(), "scanStatusData");
+            bool offUi = false;
+            m_win.OnUi(() => { status.TextChanged += (s, e) => offUi |= status.InvokeRequired; return 0; });
+
             int before = MainWindow.Requests().Length;
             m_win.Click(button);
             Assert.True(Until(() => RequestsAfter(before).Contains(ScanRequest) && button.buttonText == "Abort Scan"));
+            Assert.True(Until(() => Text(Screen<ThreatFrm>(), "scanStatusData") == "Started"));
+            Assert.False(offUi, "scan status set off the UI thread");
 
             m_win.Click(button);
             Assert.True(Until(() => RequestsAfter(before).Contains("com.pritavio.CaptureClient.stopScanThreat")));
@@ -186,6 +193,23 @@ namespace Security.Tests
                 "NextGenAvLastStartScanTime", 1765000000, "NextGenAvLastStopScanTime", 1765000600));
             Assert.True(Until(() => Text(Screen<ThreatFrm>(), "stopTimeData").EndsWith("2025")));
             AssertReadable(Screen<ThreatFrm>(), "scanStatusLbl", "scanStatusData", "startTimeLbl", "startTimeLblData", "stopTimeLbl", "stopTimeData");
+        }
+
+        [Fact]
+        public void StartScanClickedTwiceQuicklyLeavesTheWindowWorking()
+        {
+            TestData.SetGeneral("agents.db", TestData.With(TestData.ProtectedAgents, "NextGenAvPolicyName", "Scan Policy 7"));
+            Assert.True(Until(() => DBHandler.Instance.threatProtectionPolicyName == "Scan Policy 7"));
+            CaptureClientBtn button = Button(Screen<ThreatFrm>(), "ScanSystemBtn");
+            int before = MainWindow.Requests().Length;
+
+            // The second click comes before the first click's scan thread has run.
+            MethodInfo onClick = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
+            m_win.Form.BeginInvoke((MethodInvoker)(() => { onClick.Invoke(button, new object[] { EventArgs.Empty }); onClick.Invoke(button, new object[] { EventArgs.Empty }); }));
+            Assert.True(Until(() => RequestsAfter(before).Count(r => r == ScanRequest) == 2 && button.buttonText == "Abort Scan", 10), "the window hangs");
+
+            m_win.Click(button);
+            Assert.True(Until(() => RequestsAfter(before).Contains("com.pritavio.CaptureClient.stopScanThreat") && button.buttonText == "Start Scan"));
         }
 
         // ----- ThreatProctFrm -----
