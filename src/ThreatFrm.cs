@@ -448,6 +448,7 @@ namespace ObmeRen
         DBHandler m_DBHandler = DBHandler.Instance;
         CFCEventDB m_CFCEventHandler = CFCEventDB.Instance;
         int m_threatsCnt = 0;
+        int m_rowsAdded = 0;
         private Dictionary<string, WebProtectionItemInfo> m_webThreatInfoDictionary = new Dictionary<string, WebProtectionItemInfo>();
         Thread m_scanSytemThread;
         private bool isScanning;
@@ -473,10 +474,9 @@ namespace ObmeRen
             {
                 updateNewEntry((UserControl)pair.Value.m_control);
                 ThreatItem item = pair.Value.m_item;
-                // updateNewEntry has just set RowCount to Controls.Count, so this is the count
-                // minus one at insertion time. The conversion at the update path depends on this
-                // value.
-                int row = threatsTbl.RowCount - 1;
+                // Rows are numbered in the order they are added, which trimming the oldest rows
+                // does not change. The conversion at the update path depends on this value.
+                int row = m_rowsAdded++;
                 updateItemViewRow(item.threatID, row);
                 CaptureUtils.updateControl(threatsTbl);
                 updateSize();
@@ -687,11 +687,11 @@ namespace ObmeRen
                 else
                 {
                     // Stored rows count from the bottom because each new control is inserted at
-                    // child index 0. A row r recorded when the table had r + 1 rows sits at index
-                    // RowCount - r - 1 now. For example, an item stored as row 2 while there were
-                    // 3 rows is at index 5 - 2 - 1 = 2 once two newer rows exist. The bounds check
-                    // skips rows that no longer map to a control.
-                    int viewtableRow = threatsTbl.RowCount - indexInViewTable - 1;
+                    // child index 0. A row r recorded as the (r + 1)th addition sits at index
+                    // m_rowsAdded - r - 1 now. For example, an item stored as row 2 is at index
+                    // 5 - 2 - 1 = 2 once two newer rows were added. The bounds check skips rows
+                    // that no longer map to a control.
+                    int viewtableRow = m_rowsAdded - indexInViewTable - 1;
                     if (threatsTbl.Controls.Count > viewtableRow && viewtableRow >= 0)
                     {
                         if (threatsTbl.Controls[viewtableRow] is ThreatItmFrm)

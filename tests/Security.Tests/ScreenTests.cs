@@ -163,6 +163,23 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void ThreatsScreenUpdatesAKnownThreatsRowAfterOldRowsAreTrimmed()
+        {
+            string insert = "INSERT INTO threats (ID, json) VALUES ('trim-{0}', '{{}}');" +
+                "INSERT INTO actions (threatId, file, time, action, status) VALUES ('trim-{0}', 'C:\\trim\\t{0}.exe', '2024-06-01 00:{0:00}:00', {1}, 0);";
+            Control list = Part(Screen<ThreatFrm>(), "threatsTbl");
+            Func<string, string> row = file => RowTexts(list).FirstOrDefault(r => r.Contains(file));
+            // More than 51 rows, so the oldest are trimmed, then one more.
+            TestData.Exec("threats.db", string.Concat(Enumerable.Range(0, 52).Select(i => string.Format(insert, i, 1))));
+            Assert.True(Until(() => row("t51.exe") != null));
+            TestData.Exec("threats.db", string.Format(insert, 52, 1));
+            Assert.True(Until(() => row("t52.exe") != null));
+
+            TestData.Exec("threats.db", "INSERT INTO actions (threatId, file, time, action, status) VALUES ('trim-51', 'C:\\trim\\t51.exe', '2024-06-02 00:00:00', 0, 0);");
+            Assert.True(Until(() => row("t51.exe").Contains("Malicious process no action")), row("t51.exe"));
+        }
+
+        [Fact]
         public void StartScanAsksTheAgentToScanAndAbortStopsIt()
         {
             m_win.Show();
