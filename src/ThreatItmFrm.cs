@@ -333,7 +333,7 @@ namespace ObmeRen
             this.tableLayoutPanel2.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
             this.tableLayoutPanel2.Controls.Add(this.threatTypeLbl, 0, 0);
             this.tableLayoutPanel2.Controls.Add(this.tableLayoutPanel3, 0, 2);
-            this.tableLayoutPanel2.Controls.Add(this.tableLayoutPanel4, 0, 2);
+            this.tableLayoutPanel2.Controls.Add(this.tableLayoutPanel4, 0, 1);
             this.tableLayoutPanel2.Dock = DockStyle.Fill;
             this.tableLayoutPanel2.Location = new Point(54, 0);
             this.tableLayoutPanel2.Margin = new Padding(0);
