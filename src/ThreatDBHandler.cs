@@ -360,8 +360,8 @@ namespace ObmeRen
 
         /// <summary>
         /// Keeps at most one delayed retry thread. A finished thread is replaced. A running one is
-        /// joined and replaced only when no pass is in progress (count 0), otherwise the pending
-        /// retry is left to cover this change.
+        /// joined (unless it is the caller) and replaced only when no pass is in progress (count
+        /// 0), otherwise the pending retry is left to cover this change.
         /// </summary>
         private void handleRetry()
         {
@@ -381,7 +381,10 @@ namespace ObmeRen
 
                     if (count == 0)
                     {
-                        m_retryDBUpdateThread.Join();
+                        if (m_retryDBUpdateThread != Thread.CurrentThread)
+                        {
+                            m_retryDBUpdateThread.Join();
+                        }
                         m_retryDBUpdateThread = null;
                         System.GC.Collect();
                         System.GC.WaitForPendingFinalizers();
