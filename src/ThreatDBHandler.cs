@@ -440,9 +440,13 @@ namespace ObmeRen
 
             try
             {
-                // The wait gives up after MAX_DB_TIME_SEC (5 seconds). An abandoned mutex ends
-                // this pass with no reads.
-                m_threatMutex.WaitOne(timeout);
+                // The wait gives up after MAX_DB_TIME_SEC (5 seconds) and leaves this pass to a
+                // delayed retry. An abandoned mutex ends this pass with no reads.
+                if (!m_threatMutex.WaitOne(timeout))
+                {
+                    handleRetry();
+                    return;
+                }
             }
             catch (AbandonedMutexException)
             {

@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using ObmeRen;
 using Xunit;
@@ -112,6 +113,19 @@ namespace Security.Tests
             // The sandbox card shows the file's SHA-256 and type from the result.
             Assert.Equal("abc123", atp.sha);
             Assert.Equal("PE32", atp.fileType);
+        }
+
+        [Fact]
+        public void APassWaitsForAnotherPassThatReadsLongerThanFiveSeconds()
+        {
+            Mutex pass = (Mutex)typeof(ThreatDBHandler).GetField("m_threatMutex", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            pass.WaitOne();
+            TestData.Exec("threats.db", "INSERT INTO threats (ID, json) VALUES ('held-1', '{}');" +
+                "INSERT INTO actions (threatId, file, time, action, status) VALUES ('held-1', 'C:\\held.exe', '2024-01-02 03:04:05', 1, 0);");
+            bool readMeanwhile = TestData.WaitFor(() => m_threats.Any(t => t.threatID == "held-1"), 8);
+            pass.ReleaseMutex();
+            Assert.False(readMeanwhile, "read while another pass held the lock");
+            Assert.True(TestData.WaitFor(() => m_threats.Any(t => t.threatID == "held-1")));
         }
     }
 
