@@ -260,13 +260,13 @@ namespace ObmeRen
 
         public void updateATPDB()
         {
-            m_ATPMutex.WaitOne();
+            m_threatMutex.WaitOne();
             m_lastId = 0;
             // Resetting m_lastId to 0 makes getUniqueThreatID return every threat ID in the
             // database, not just the new ones. This also moves the cursor used by
             // handleThreatsDBChanges.
             List<string> threadtIDs = getUniqueThreatID();
-            m_ATPMutex.ReleaseMutex();
+            m_threatMutex.ReleaseMutex();
             updateATPDB(threadtIDs);
         }
 

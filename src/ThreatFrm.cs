@@ -740,7 +740,7 @@ namespace ObmeRen
             m_webThreatInfoDictionary[item.threatID].policy = item.policy;
             m_webThreatInfoDictionary[item.threatID].blockedReason = item.blockedReason;
             m_webThreatInfoDictionary[item.threatID].fullUrl = item.fullUrl;
-            m_webThreatInfoDictionary[item.threatID].shortUrl = item.fullUrl;
+            m_webThreatInfoDictionary[item.threatID].shortUrl = item.shortUrl;
             m_webThreatInfoDictionary[item.threatID].user = item.user;
             m_webThreatInfoDictionary[item.threatID].blocked = item.blocked;
             m_webThreatInfoDictionary[item.threatID].overriden = item.overriden;

@@ -268,6 +268,7 @@ namespace ObmeRen
             showMessageBox.Width = 596;
             showMessageBox.Height = 242;
             showMessageBox.ShowDialog();
+            showMessageBox.Dispose();
         }
 
         /// <summary>
