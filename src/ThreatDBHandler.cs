@@ -260,13 +260,13 @@ namespace ObmeRen
 
         public void updateATPDB()
         {
-            m_ATPMutex.WaitOne();
+            m_threatMutex.WaitOne();
             m_lastId = 0;
             // Resetting m_lastId to 0 makes getUniqueThreatID return every threat ID in the
             // database, not just the new ones. This also moves the cursor used by
             // handleThreatsDBChanges.
             List<string> threadtIDs = getUniqueThreatID();
-            m_ATPMutex.ReleaseMutex();
+            m_threatMutex.ReleaseMutex();
             updateATPDB(threadtIDs);
         }
 
@@ -360,8 +360,8 @@ namespace ObmeRen
 
         /// <summary>
         /// Keeps at most one delayed retry thread. A finished thread is replaced. A running one is
-        /// joined and replaced only when no pass is in progress (count 0), otherwise the pending
-        /// retry is left to cover this change.
+        /// joined (unless it is the caller) and replaced only when no pass is in progress (count
+        /// 0), otherwise the pending retry is left to cover this change.
         /// </summary>
         private void handleRetry()
         {
@@ -381,7 +381,10 @@ namespace ObmeRen
 
                     if (count == 0)
                     {
-                        m_retryDBUpdateThread.Join();
+                        if (m_retryDBUpdateThread != Thread.CurrentThread)
+                        {
+                            m_retryDBUpdateThread.Join();
+                        }
                         m_retryDBUpdateThread = null;
                         System.GC.Collect();
                         System.GC.WaitForPendingFinalizers();
@@ -437,9 +440,13 @@ namespace ObmeRen
 
             try
             {
-                // The wait gives up after MAX_DB_TIME_SEC (5 seconds). An abandoned mutex ends
-                // this pass with no reads.
-                m_threatMutex.WaitOne(timeout);
+                // The wait gives up after MAX_DB_TIME_SEC (5 seconds) and leaves this pass to a
+                // delayed retry. An abandoned mutex ends this pass with no reads.
+                if (!m_threatMutex.WaitOne(timeout))
+                {
+                    handleRetry();
+                    return;
+                }
             }
             catch (AbandonedMutexException)
             {

@@ -132,6 +132,19 @@ namespace Security.Tests
             Assert.Equal("abc123", atp.sha);
             Assert.Equal("PE32", atp.fileType);
         }
+
+        [Fact]
+        public void APassWaitsForAnotherPassThatReadsLongerThanFiveSeconds()
+        {
+            Mutex pass = (Mutex)typeof(ThreatDBHandler).GetField("m_threatMutex", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            pass.WaitOne();
+            TestData.Exec("threats.db", "INSERT INTO threats (ID, json) VALUES ('held-1', '{}');" +
+                "INSERT INTO actions (threatId, file, time, action, status) VALUES ('held-1', 'C:\\held.exe', '2024-01-02 03:04:05', 1, 0);");
+            bool readMeanwhile = TestData.WaitFor(() => m_threats.Any(t => t.threatID == "held-1"), 8);
+            pass.ReleaseMutex();
+            Assert.False(readMeanwhile, "read while another pass held the lock");
+            Assert.True(TestData.WaitFor(() => m_threats.Any(t => t.threatID == "held-1")));
+        }
     }
 
     [Collection("MainWindow")]

@@ -163,6 +163,23 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void ThreatsScreenUpdatesAKnownThreatsRowAfterOldRowsAreTrimmed()
+        {
+            string insert = "INSERT INTO threats (ID, json) VALUES ('trim-{0}', '{{}}');" +
+                "INSERT INTO actions (threatId, file, time, action, status) VALUES ('trim-{0}', 'C:\\trim\\t{0}.exe', '2024-06-01 00:{0:00}:00', {1}, 0);";
+            Control list = Part(Screen<ThreatFrm>(), "threatsTbl");
+            Func<string, string> row = file => RowTexts(list).FirstOrDefault(r => r.Contains(file));
+            // More than 51 rows, so the oldest are trimmed, then one more.
+            TestData.Exec("threats.db", string.Concat(Enumerable.Range(0, 52).Select(i => string.Format(insert, i, 1))));
+            Assert.True(Until(() => row("t51.exe") != null));
+            TestData.Exec("threats.db", string.Format(insert, 52, 1));
+            Assert.True(Until(() => row("t52.exe") != null));
+
+            TestData.Exec("threats.db", "INSERT INTO actions (threatId, file, time, action, status) VALUES ('trim-51', 'C:\\trim\\t51.exe', '2024-06-02 00:00:00', 0, 0);");
+            Assert.True(Until(() => row("t51.exe").Contains("Malicious process no action")), row("t51.exe"));
+        }
+
+        [Fact]
         public void StartScanAsksTheAgentToScanAndAbortStopsIt()
         {
             m_win.Show();
@@ -172,9 +189,16 @@ namespace Security.Tests
             CaptureClientBtn button = Button(Screen<ThreatFrm>(), "ScanSystemBtn");
             Assert.Equal("Start Scan", button.buttonText);
 
+            // The scan status changes on the UI thread only.
+            Label status = (Label)Part(Screen<ThreatFrm>(), "scanStatusData");
+            bool offUi = false;
+            m_win.OnUi(() => { status.TextChanged += (s, e) => offUi |= status.InvokeRequired; return 0; });
+
             int before = MainWindow.Requests().Length;
             m_win.Click(button);
             Assert.True(Until(() => RequestsAfter(before).Contains(ScanRequest) && button.buttonText == "Abort Scan"));
+            Assert.True(Until(() => Text(Screen<ThreatFrm>(), "scanStatusData") == "Started"));
+            Assert.False(offUi, "scan status set off the UI thread");
 
             m_win.Click(button);
             Assert.True(Until(() => RequestsAfter(before).Contains("com.pritavio.CaptureClient.stopScanThreat")));
@@ -186,6 +210,23 @@ namespace Security.Tests
                 "NextGenAvLastStartScanTime", 1765000000, "NextGenAvLastStopScanTime", 1765000600));
             Assert.True(Until(() => Text(Screen<ThreatFrm>(), "stopTimeData").EndsWith("2025")));
             AssertReadable(Screen<ThreatFrm>(), "scanStatusLbl", "scanStatusData", "startTimeLbl", "startTimeLblData", "stopTimeLbl", "stopTimeData");
+        }
+
+        [Fact]
+        public void StartScanClickedTwiceQuicklyLeavesTheWindowWorking()
+        {
+            TestData.SetGeneral("agents.db", TestData.With(TestData.ProtectedAgents, "NextGenAvPolicyName", "Scan Policy 7"));
+            Assert.True(Until(() => DBHandler.Instance.threatProtectionPolicyName == "Scan Policy 7"));
+            CaptureClientBtn button = Button(Screen<ThreatFrm>(), "ScanSystemBtn");
+            int before = MainWindow.Requests().Length;
+
+            // The second click comes before the first click's scan thread has run.
+            MethodInfo onClick = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
+            m_win.Form.BeginInvoke((MethodInvoker)(() => { onClick.Invoke(button, new object[] { EventArgs.Empty }); onClick.Invoke(button, new object[] { EventArgs.Empty }); }));
+            Assert.True(Until(() => RequestsAfter(before).Count(r => r == ScanRequest) == 2 && button.buttonText == "Abort Scan", 10), "the window hangs");
+
+            m_win.Click(button);
+            Assert.True(Until(() => RequestsAfter(before).Contains("com.pritavio.CaptureClient.stopScanThreat") && button.buttonText == "Start Scan"));
         }
 
         // ----- ThreatProctFrm -----
