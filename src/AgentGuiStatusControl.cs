@@ -400,7 +400,7 @@ namespace ObmeRen
         public bool updateRowOption(int row, agentGuiOptionLevel newLevel)
         {
 
-            if (m_optionRowLevels.Count > row)
+            if (m_optionRowLevels.Count + 1 < row)
             {
                 return false;
             }
@@ -427,14 +427,27 @@ namespace ObmeRen
                     return false;
                 }
 
-                updateLabelFont(iconLbl, newLevel);
+                updateLabelFont(txtLbl, newLevel);
             }
             catch (InvalidCastException)
             {
                 return false;
             }
 
-            m_optionRowLevels[row - 1] = newLevel;
+            // Row 0 maps to firstRowLevel, row 1 to antiTamperingRowLevel and row n to
+            // m_optionRowLevels[n - 2].
+            if (row > 1)
+            {
+                m_optionRowLevels[row - 2] = newLevel;
+            }
+            else if (row == 1)
+            {
+                antiTamperingRowLevel = newLevel;
+            }
+            else
+            {
+                firstRowLevel = newLevel;
+            }
             updateAgentSectionIcon();
 
             return true;
@@ -552,7 +565,7 @@ namespace ObmeRen
             {
                 return false;
             }
-            if (m_optionRowLevels.Count + 1 < row)
+            if (row < 2 || m_optionRowLevels.Count + 1 < row)
             {
                 return false;
             }
@@ -613,11 +626,19 @@ namespace ObmeRen
         {
             AgentGuiOptionsIndicatorPnl.RowStyles.RemoveAt(row);
             AgentGuiOptionsIndicatorPnl.RowCount = AgentGuiOptionsIndicatorPnl.RowCount - 1;
+            // The rows below move up one, as their levels do in m_optionRowLevels.
+            foreach (Control control in AgentGuiOptionsIndicatorPnl.Controls)
+            {
+                if (AgentGuiOptionsIndicatorPnl.GetRow(control) > row)
+                {
+                    AgentGuiOptionsIndicatorPnl.SetRow(control, AgentGuiOptionsIndicatorPnl.GetRow(control) - 1);
+                }
+            }
             AgentGuiOptionsIndicatorPnl.ResumeLayout();
 
             // Keeps m_optionRowLevels in step with the panel, so a removed row no longer counts
             // toward the header colour.
-            m_optionRowLevels.RemoveAt(row - 1);
+            m_optionRowLevels.RemoveAt(row - 2);
             updateAgentSectionIcon();
         }
 

@@ -142,6 +142,29 @@ namespace Security.Tests
                 "EndpointStatusUserLbl", "Online and compliant");
         }
 
+        [Fact]
+        public void ThreatProtectionCardRowsTakeTheirLevelsAndGoAgain()
+        {
+            AgentGuiStatusControl card = m_win.Find<AgentGuiStatusControl>();
+            TableLayoutPanel rows = (TableLayoutPanel)Part(card, "AgentGuiOptionsIndicatorPnl");
+            Label policyIcon = (Label)Part(card, "OptionIconLbl");
+            m_win.OnUi(() =>
+            {
+                int first = card.addNewOptionRow("First check", agentGuiOptionLevel.Minor);
+                card.addNewOptionRow("Second check", agentGuiOptionLevel.Normal);
+                Font iconFont = policyIcon.Font;
+                Assert.True(card.updateFirstRowOption(agentGuiOptionLevel.Normal));
+                Assert.Same(iconFont, policyIcon.Font);
+                // The second row moves up into the first one's place.
+                Assert.True(card.removeRowOption(first));
+                Assert.True(card.updateRowOption(first, agentGuiOptionLevel.None));
+                Assert.False(rows.GetControlFromPosition(0, first).Font.Bold);
+                Assert.True(card.removeRowOption(first));
+                Assert.Equal(2, rows.RowCount);
+                return 0;
+            });
+        }
+
         // ----- ThreatFrm -----
 
         [Fact]
