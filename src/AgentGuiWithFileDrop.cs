@@ -167,7 +167,7 @@ namespace ObmeRen
             if (AgentGuiOptionsIndicatorPnl.RowCount < row)                                                     // Check table can support row given
                 return false;
 
-            if ((m_optionRowLevels.Count + 1) < row)                                                            // Check list coorelates to the original two tables correctly
+            if (row < 1 || m_optionRowLevels.Count < row)                                                       // Check the row is an added row, tracked in the list
                 return false;
 
             // This is paired with the ResumeLayout in updateRemoveRow. When that call is posted
@@ -231,6 +231,9 @@ namespace ObmeRen
             // The row style is removed after its controls, so the row is empty when it goes.
             AgentGuiOptionsIndicatorPnl.RowStyles.RemoveAt(row);
             AgentGuiOptionsIndicatorPnl.RowCount--;
+            foreach (Control control in AgentGuiOptionsIndicatorPnl.Controls)                 // Move the rows below up one, as their levels move in the list
+                if (AgentGuiOptionsIndicatorPnl.GetRow(control) > row)
+                    AgentGuiOptionsIndicatorPnl.SetRow(control, AgentGuiOptionsIndicatorPnl.GetRow(control) - 1);
             AgentGuiOptionsIndicatorPnl.ResumeLayout();
 
             // Row must be 1 or more here, because row 0 has no entry in the tracking list.
