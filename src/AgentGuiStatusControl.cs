@@ -112,7 +112,8 @@ namespace ObmeRen
 
             // CreateGraphics forces the window handle to exist during construction; the DPI it
             // reports picks the icon alignment.
-            if (this.CreateGraphics().DpiX > CaptureClientStyle.HIGH_RES_MIN)
+            Graphics graphics = this.CreateGraphics();
+            if (graphics.DpiX > CaptureClientStyle.HIGH_RES_MIN)
             {
                 AgentGuiIcon.ImageAlign = ContentAlignment.MiddleLeft;
             }
@@ -120,6 +121,7 @@ namespace ObmeRen
             {
                 AgentGuiIcon.ImageAlign = ContentAlignment.MiddleCenter;
             }
+            graphics.Dispose();
             // Called directly from the constructor rather than from the Load event, so the text
             // table, colours and fonts are in place before any caller can reach the public
             // setters.
@@ -799,7 +801,7 @@ namespace ObmeRen
         /// </summary>
         private void setTextFonts()
         {
-            if (this.DesignMode)
+            if (LicenseManager.UsageMode == LicenseUsageMode.Designtime)
             {
                 return;
             }
