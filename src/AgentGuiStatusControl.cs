@@ -84,8 +84,9 @@ namespace ObmeRen
         public void updateProtectVisable(bool show)
         {
             // Skips the marshalled call when the label already has the wanted state; the text and
-            // icon label are toggled together.
-            if (show != this.OptionLbl.Visible)
+            // icon label are toggled together. While the card is hidden, Visible reads false
+            // whatever the label's own state, so nothing is skipped then.
+            if (show != this.OptionLbl.Visible || !this.Visible)
             {
                 changeVisiblityOnAVControl(OptionLbl, show);
                 changeVisiblityOnAVControl(OptionIconLbl, show);
@@ -94,7 +95,7 @@ namespace ObmeRen
 
         public void updateAntiTamperingVisable(bool show)
         {
-            if (show != this.antiTamperLbl.Visible)
+            if (show != this.antiTamperLbl.Visible || !this.Visible)
             {
                 changeVisiblityOnAVControl(antiTamperLbl, show);
                 changeVisiblityOnAVControl(antiTamperingIconLbl, show);

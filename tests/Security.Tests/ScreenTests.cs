@@ -143,6 +143,19 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void ThreatProtectionCardHidesItsRowsForAnAgentNotInstalledWhileInTheTray()
+        {
+            Control card = Screen<AgentGuiStatusControl>();
+            TestData.SetGeneral("agents.db", TestData.ProtectedAgents);
+            Assert.True(Until(() => Text(card, "AgentGuiDescLbl").StartsWith("Advanced Threat Protection\n") && !Text(card, "AgentGuiDescLbl").EndsWith("not installed")));
+            TestData.SetGeneral("agents.db", TestData.With(TestData.ProtectedAgents, "NextGenAvInstalled", 0));
+            Assert.True(Until(() => Text(card, "AgentGuiDescLbl").EndsWith("not installed")));
+            m_win.Show();
+            Assert.True(Until(() => !Shown(card, "OptionLbl") && !Shown(card, "antiTamperLbl"), 5), Visibility(card, "OptionLbl", "antiTamperLbl"));
+            TestData.SetGeneral("agents.db", TestData.ProtectedAgents);
+        }
+
+        [Fact]
         public void ThreatProtectionCardRowsTakeTheirLevelsAndGoAgain()
         {
             AgentGuiStatusControl card = m_win.Find<AgentGuiStatusControl>();
