@@ -84,8 +84,9 @@ namespace ObmeRen
         public void updateProtectVisable(bool show)
         {
             // Skips the marshalled call when the label already has the wanted state; the text and
-            // icon label are toggled together.
-            if (show != this.OptionLbl.Visible)
+            // icon label are toggled together. While the card is hidden, Visible reads false
+            // whatever the label's own state, so nothing is skipped then.
+            if (show != this.OptionLbl.Visible || !this.Visible)
             {
                 changeVisiblityOnAVControl(OptionLbl, show);
                 changeVisiblityOnAVControl(OptionIconLbl, show);
@@ -94,7 +95,7 @@ namespace ObmeRen
 
         public void updateAntiTamperingVisable(bool show)
         {
-            if (show != this.antiTamperLbl.Visible)
+            if (show != this.antiTamperLbl.Visible || !this.Visible)
             {
                 changeVisiblityOnAVControl(antiTamperLbl, show);
                 changeVisiblityOnAVControl(antiTamperingIconLbl, show);
@@ -112,7 +113,8 @@ namespace ObmeRen
 
             // CreateGraphics forces the window handle to exist during construction; the DPI it
             // reports picks the icon alignment.
-            if (this.CreateGraphics().DpiX > CaptureClientStyle.HIGH_RES_MIN)
+            Graphics graphics = this.CreateGraphics();
+            if (graphics.DpiX > CaptureClientStyle.HIGH_RES_MIN)
             {
                 AgentGuiIcon.ImageAlign = ContentAlignment.MiddleLeft;
             }
@@ -120,6 +122,7 @@ namespace ObmeRen
             {
                 AgentGuiIcon.ImageAlign = ContentAlignment.MiddleCenter;
             }
+            graphics.Dispose();
             // Called directly from the constructor rather than from the Load event, so the text
             // table, colours and fonts are in place before any caller can reach the public
             // setters.
@@ -400,7 +403,7 @@ namespace ObmeRen
         public bool updateRowOption(int row, agentGuiOptionLevel newLevel)
         {
 
-            if (m_optionRowLevels.Count > row)
+            if (m_optionRowLevels.Count + 1 < row)
             {
                 return false;
             }
@@ -427,14 +430,27 @@ namespace ObmeRen
                     return false;
                 }
 
-                updateLabelFont(iconLbl, newLevel);
+                updateLabelFont(txtLbl, newLevel);
             }
             catch (InvalidCastException)
             {
                 return false;
             }
 
-            m_optionRowLevels[row - 1] = newLevel;
+            // Row 0 maps to firstRowLevel, row 1 to antiTamperingRowLevel and row n to
+            // m_optionRowLevels[n - 2].
+            if (row > 1)
+            {
+                m_optionRowLevels[row - 2] = newLevel;
+            }
+            else if (row == 1)
+            {
+                antiTamperingRowLevel = newLevel;
+            }
+            else
+            {
+                firstRowLevel = newLevel;
+            }
             updateAgentSectionIcon();
 
             return true;
@@ -552,7 +568,7 @@ namespace ObmeRen
             {
                 return false;
             }
-            if (m_optionRowLevels.Count + 1 < row)
+            if (row < 2 || m_optionRowLevels.Count + 1 < row)
             {
                 return false;
             }
@@ -613,11 +629,19 @@ namespace ObmeRen
         {
             AgentGuiOptionsIndicatorPnl.RowStyles.RemoveAt(row);
             AgentGuiOptionsIndicatorPnl.RowCount = AgentGuiOptionsIndicatorPnl.RowCount - 1;
+            // The rows below move up one, as their levels do in m_optionRowLevels.
+            foreach (Control control in AgentGuiOptionsIndicatorPnl.Controls)
+            {
+                if (AgentGuiOptionsIndicatorPnl.GetRow(control) > row)
+                {
+                    AgentGuiOptionsIndicatorPnl.SetRow(control, AgentGuiOptionsIndicatorPnl.GetRow(control) - 1);
+                }
+            }
             AgentGuiOptionsIndicatorPnl.ResumeLayout();
 
             // Keeps m_optionRowLevels in step with the panel, so a removed row no longer counts
             // toward the header colour.
-            m_optionRowLevels.RemoveAt(row - 1);
+            m_optionRowLevels.RemoveAt(row - 2);
             updateAgentSectionIcon();
         }
 
@@ -778,7 +802,7 @@ namespace ObmeRen
         /// </summary>
         private void setTextFonts()
         {
-            if (this.DesignMode)
+            if (LicenseManager.UsageMode == LicenseUsageMode.Designtime)
             {
                 return;
             }
