@@ -285,6 +285,7 @@ namespace ObmeRen
                 BuildATPDashItem(item, ref m_atpDashItem);
                 addATPDashItem(ref m_atpDashItem, item.isDone);
                 updateItemViewRow(item.threatID, 0);
+                m_currentThreatID = item.threatID;
             }
             else
             {

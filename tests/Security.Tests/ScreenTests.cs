@@ -142,6 +142,24 @@ namespace Security.Tests
                 "EndpointStatusUserLbl", "Online and compliant");
         }
 
+        // A file Capture ATP analyses shows on the dashboard, then its verdict, until the panel hides.
+        [Fact]
+        public void DashboardShowsACaptureAtpAnalysisThenHidesItsVerdict()
+        {
+            m_win.Show();
+            Action<string> result = status => TestData.Exec("threats.db",
+                "INSERT INTO actions (threatId, file, time, action, status, result) VALUES ('dash-atp-1', @p0, '2024-06-07 08:09:10', 4, 1, @p1);",
+                @"C:\Temp\dash-sample.exe", "{\"MethodOutput\":{\"status\":\"" + status + "\",\"file_type\":\"PE32\",\"sha256\":\"cd34\"}}");
+            result("running");
+            ATPDashboardItem item = null;
+            Assert.True(Until(() => (item = m_win.OnUi(() => MainWindow.All(Screen<Dashboard>()).OfType<ATPDashboardItem>().First())).Height > 0));
+            Func<float> row = () => m_win.OnUi(() => ((TableLayoutPanel)item.Parent).RowStyles[0].Height);
+            result("bad");
+            Assert.True(Until(() => Text(item, "verdictInfoLbl").Contains("Malicious file detected")));
+            Assert.True(Until(() => row() == 0, 40));
+            TestData.Exec("threats.db", "DELETE FROM actions WHERE threatId = 'dash-atp-1';");
+        }
+
         // ----- ThreatFrm -----
 
         [Fact]
