@@ -333,15 +333,18 @@ namespace ObmeRen
             {
                 if(m_closingThreadMtx != null)
                 {
-                    m_closingThreadMtx.ReleaseMutex();
                     gNewTimer = true;
+                    m_closingThreadMtx.ReleaseMutex();
                 }
           
                 m_mainCloseThread.Join();
+                gNewTimer = false;
             }
 
             GC.Collect();
 
+            // The caller holds the new mutex, so the countdown waits its full time unless released above.
+            m_closingThreadMtx = new Mutex(true);
             m_mainCloseThread = new Thread(waitSecHideATPView);
             m_mainCloseThread.Start();
         }
@@ -353,15 +356,17 @@ namespace ObmeRen
                 m_closingThreadMtx = new Mutex();
             }
           
+            bool acquired = false;
             try
             {
                 // This waits up to 20 seconds (20 * 1000 ms) before collapsing the panel, unless a
                 // newer countdown cuts it short.
-                m_closingThreadMtx.WaitOne(20 * 1000);
+                acquired = m_closingThreadMtx.WaitOne(20 * 1000);
             }
             finally
             {
-                m_closingThreadMtx.ReleaseMutex();
+                if (acquired)
+                    m_closingThreadMtx.ReleaseMutex();
             }
 
             // The flag is cleared here so the next countdown is not cancelled by a stale request.

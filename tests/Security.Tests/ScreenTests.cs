@@ -147,16 +147,21 @@ namespace Security.Tests
         public void DashboardShowsACaptureAtpAnalysisThenHidesItsVerdict()
         {
             m_win.Show();
-            Action<string> result = status => TestData.Exec("threats.db",
-                "INSERT INTO actions (threatId, file, time, action, status, result) VALUES ('dash-atp-1', @p0, '2024-06-07 08:09:10', 4, 1, @p1);",
-                @"C:\Temp\dash-sample.exe", "{\"MethodOutput\":{\"status\":\"" + status + "\",\"file_type\":\"PE32\",\"sha256\":\"cd34\"}}");
-            result("running");
+            Action<int, string> result = (action, status) => TestData.Exec("threats.db",
+                "INSERT INTO actions (threatId, file, time, action, status, result) VALUES ('dash-atp-1', @p0, '2024-06-07 08:09:10', @p1, 1, @p2);",
+                @"C:\Temp\dash-sample.exe", action, "{\"MethodOutput\":{\"status\":\"" + status + "\",\"file_type\":\"PE32\",\"sha256\":\"cd34\"}}");
+            result(4, "running");
             ATPDashboardItem item = null;
             Assert.True(Until(() => (item = m_win.OnUi(() => MainWindow.All(Screen<Dashboard>()).OfType<ATPDashboardItem>().First())).Height > 0));
             Func<float> row = () => m_win.OnUi(() => ((TableLayoutPanel)item.Parent).RowStyles[0].Height);
-            result("bad");
+            result(4, "bad");
             Assert.True(Until(() => Text(item, "verdictInfoLbl").Contains("Malicious file detected")));
-            Assert.True(Until(() => row() == 0, 40));
+            Assert.False(Until(() => row() == 0, 10));
+            // A later verdict, the file quarantined, shows for the full time again.
+            result(3, "bad");
+            Assert.True(Until(() => Text(item, "verdictInfoLbl").Contains("Quarantined")));
+            Assert.False(Until(() => row() == 0, 15));
+            Assert.True(Until(() => row() == 0, 20));
             TestData.Exec("threats.db", "DELETE FROM actions WHERE threatId = 'dash-atp-1';");
         }
 
