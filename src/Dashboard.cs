@@ -893,11 +893,10 @@ namespace ObmeRen
             bool isAVUpgrading = m_dbHandler.isAvUpgrading;
             CaptureGUILog.LOG(LogLevel.Error, "AgentsDBChanged, isS1Installed: {0} isDownLoadingAv: {1} isAVUpgrading: {2}", isS1Installed, isDownLoadingAv, isAVUpgrading);
 
-            // && binds tighter than |, so this reads as isDownLoadingAv | (isAVUpgrading &&
-            // agentUpgradeTypeValue == 2). A download enters this branch whatever the upgrade
-            // type, but an upgrade enters only when the type is 2. Both operands are plain bools,
-            // so evaluating both sides of | has no side effect.
-            if (isDownLoadingAv | isAVUpgrading && m_dbHandler.agentUpgradeTypeValue==2)//type==2 is install type!=2 is upgrade
+            // A download enters this branch whatever the upgrade type, but an upgrade enters only
+            // when the type is 2. Both operands are plain bools, so evaluating both sides of | has
+            // no side effect.
+            if (isDownLoadingAv | (isAVUpgrading && m_dbHandler.agentUpgradeTypeValue==2))//type==2 is install type!=2 is upgrade
             {
                 this.addAgentDownloading(4, "Threat Protection", isAVUpgrading);
                 CaptureGUILog.LOG(LogLevel.Error, "isDownLoadingAv: {0}, isAVUpgrading: {1}, UPGRADE TYPE: {2}", 

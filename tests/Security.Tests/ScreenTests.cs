@@ -142,6 +142,18 @@ namespace Security.Tests
                 "EndpointStatusUserLbl", "Online and compliant");
         }
 
+        [Fact]
+        public void DashboardShowsTheThreatProtectionDownload()
+        {
+            m_win.Show();
+            TestData.SetGeneral("config.db", TestData.RegisteredConfig);
+            TestData.SetGeneral("agents.db", TestData.With(TestData.ProtectedAgents, "NextGenAvActiveThreat", 0, "NextGenAvPackageDownloading", 1));
+            Dashboard dash = Screen<Dashboard>();
+            AssertShows(Part(dash, "Header"), "HeaderLbl", "APPLYING POLICY", "EndpointStatusUserLbl", "    Downloading Threat Protection");
+            TestData.SetGeneral("agents.db", TestData.With(TestData.ProtectedAgents, "NextGenAvActiveThreat", 0));
+            AssertShows(Part(dash, "Header"), "HeaderLbl", "NO THREAT DETECTED");
+        }
+
         // A file Capture ATP analyses shows on the dashboard, then its verdict, until the panel hides.
         [Fact]
         public void DashboardShowsACaptureAtpAnalysisThenHidesItsVerdict()
