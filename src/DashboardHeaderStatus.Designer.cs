@@ -187,7 +187,9 @@ System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState
                 return;
             }
 
-            m_oldStatus = endPointStatus;
+            if (!m_isThreatDected) {
+                m_oldStatus = endPointStatus;
+            }
 
             m_isThreatDected = true;
 
@@ -347,6 +349,7 @@ System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState
                 return true;
             }
 
+            agentGuiOptionLevel defaultLevel = this.statusLevel;
             if (!updateEndpointStatusIcon(level)) {
 
                 return false;
@@ -354,6 +357,8 @@ System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState
 
             if (!dontSetdefualtLevel) {
                 this.statusLevel = level;
+            } else {
+                this.statusLevel = defaultLevel;
             }
 
 

@@ -40,6 +40,22 @@ namespace Security.Tests
             Assert.Equal("No license", m_win.TextOf(m_win.Find<Label>("deviceStatusLbl")));
         }
 
+        // A threat reported twice, then cleared, gives back the status, its level and the tray text.
+        [Fact]
+        public void ClearedThreatRestoresTheStatusAndTray()
+        {
+            TestData.SetGeneral("agents.db", QuietAgents);
+            TestData.SetGeneral("config.db", TestData.RegisteredConfig);
+            Label status = m_win.Find<Label>("EndpointStatusUserLbl");
+            Assert.True(TestData.WaitFor(() => m_win.TextOf(status) == "Online and compliant"));
+            DashboardHeaderStatus header = m_win.Find<DashboardHeaderStatus>();
+            Panel band = m_win.Find<Panel>("RightHeaderColorPnl");
+            m_win.OnUi(() => { header.setThreatDetected(); header.setThreatDetected(); header.setNoThreatDetected(); return 0; });
+            Assert.Equal("Online and compliant", m_win.TextOf(status));
+            Assert.Equal("Online and compliant", m_win.OnUi(() => Field<NotifyIcon>("trayIcon").Text));
+            Assert.NotEqual(CaptureClientStyle.Instance.Icon_Field_Critical, m_win.OnUi(() => band.BackColor));
+        }
+
         [Fact]
         public void TrayTextIsCutToWhatTheTrayHolds()
         {
