@@ -314,7 +314,7 @@ namespace ObmeRen
             }else if (item.action == "Non Malicious file") {
                 updAct = "";
             }
-            sendUpdate(updAct, !item.isDone);
+            sendUpdate(updAct, item.isDone);
      
         }
 

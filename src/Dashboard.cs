@@ -385,6 +385,7 @@ namespace ObmeRen
                         CaptureUtils.sendEvent("com.pritavio.CaptureClient.s1UninstallUsrCnclReboot");
 
                     }
+                    ccMessageBox.Dispose();
                 }
 
                 // The uninstall prompt is re-armed only once the reboot need has cleared and
@@ -801,6 +802,7 @@ namespace ObmeRen
                         CaptureUtils.sendEvent("com.pritavio.CaptureClient.userCancelRebootAck");
                         
                     }
+                    ccMessageBox.Dispose();
                 }
 
                 bool isS1UnistallReboot = m_dbHandler.isS1UninstallRebootNeed;
@@ -846,6 +848,7 @@ namespace ObmeRen
                             CaptureUtils.sendEvent("com.pritavio.CaptureClient.s1UninstallUsrCnclReboot");
 
                         }
+                        ccMessageBox.Dispose();
                     }
                 }
 

@@ -173,10 +173,12 @@ System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState
         {
 
 
-            if (this.CreateGraphics().DpiX == CaptureClientStyle.HIGH_RES_MIN)
+            Graphics graphics = this.CreateGraphics();
+            if (graphics.DpiX == CaptureClientStyle.HIGH_RES_MIN)
             {
                 this.SectionHeaderIconLbl.TextAlign = ContentAlignment.BottomLeft;
             }
+            graphics.Dispose();
             
         }
 
@@ -510,6 +512,7 @@ System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState
 
 
             e.Graphics.DrawArc(myPen, r, 180, 180);
+            myPen.Dispose();
         }
 
         private void DashboardHeaderStatus_Resize(object sender, EventArgs e)
