@@ -50,10 +50,17 @@ namespace Security.Tests
             Assert.True(TestData.WaitFor(() => m_win.TextOf(status) == "Online and compliant"));
             DashboardHeaderStatus header = m_win.Find<DashboardHeaderStatus>();
             Panel band = m_win.Find<Panel>("RightHeaderColorPnl");
-            m_win.OnUi(() => { header.setThreatDetected(); header.setThreatDetected(); header.setNoThreatDetected(); return 0; });
+            m_win.OnUi(() =>
+            {
+                header.updateEndpointStatusStringAndIcon("Online and compliant", agentGuiOptionLevel.Normal);
+                header.setThreatDetected();
+                header.setThreatDetected();
+                header.setNoThreatDetected();
+                return 0;
+            });
             Assert.Equal("Online and compliant", m_win.TextOf(status));
             Assert.Equal("Online and compliant", m_win.OnUi(() => Field<NotifyIcon>("trayIcon").Text));
-            Assert.NotEqual(CaptureClientStyle.Instance.Icon_Field_Critical, m_win.OnUi(() => band.BackColor));
+            Assert.Equal(CaptureClientStyle.Instance.Icon_Field_Normal, m_win.OnUi(() => band.BackColor));
         }
 
         [Fact]
