@@ -11,6 +11,8 @@ namespace ObmeRen {
 
         private string m_oldStatus = "";
 
+        private agentGuiOptionLevel m_oldLevel = agentGuiOptionLevel.Normal;
+
         private agentGuiOptionLevel statusLevel = agentGuiOptionLevel.Normal;
 
         private CaptureClientStyle m_catureStyle = CaptureClientStyle.Instance;
@@ -191,6 +193,7 @@ System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState
 
             if (!m_isThreatDected) {
                 m_oldStatus = endPointStatus;
+                m_oldLevel = statusLevel;
             }
 
             m_isThreatDected = true;
@@ -268,7 +271,7 @@ System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState
                     try {
                         HeaderLbl.Text = (string)m_textTable["noThreatDetected".ToLower()];
                         if (m_oldStatus != "") {
-                            updateEndpointStatusStringAndIcon(m_oldStatus, statusLevel, true);
+                            updateEndpointStatusStringAndIcon(m_oldStatus, m_oldLevel, true);
                         }
                     } catch {
                         HeaderLbl.Text = (string)m_textTable["noThreatDetected".ToLower()];
@@ -283,7 +286,7 @@ System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState
 
             HeaderLbl.Text = (string)m_textTable["noThreatDetected".ToLower()];
             if (m_oldStatus != "") {
-                updateEndpointStatusStringAndIcon(m_oldStatus, statusLevel, true);
+                updateEndpointStatusStringAndIcon(m_oldStatus, m_oldLevel, true);
             }
 
         }
@@ -351,7 +354,6 @@ System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState
                 return true;
             }
 
-            agentGuiOptionLevel defaultLevel = this.statusLevel;
             if (!updateEndpointStatusIcon(level)) {
 
                 return false;
@@ -359,8 +361,6 @@ System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState
 
             if (!dontSetdefualtLevel) {
                 this.statusLevel = level;
-            } else {
-                this.statusLevel = defaultLevel;
             }
 
 
