@@ -285,6 +285,7 @@ namespace ObmeRen
                 BuildATPDashItem(item, ref m_atpDashItem);
                 addATPDashItem(ref m_atpDashItem, item.isDone);
                 updateItemViewRow(item.threatID, 0);
+                m_currentThreatID = item.threatID;
             }
             else
             {
@@ -313,7 +314,7 @@ namespace ObmeRen
             }else if (item.action == "Non Malicious file") {
                 updAct = "";
             }
-            sendUpdate(updAct, !item.isDone);
+            sendUpdate(updAct, item.isDone);
      
         }
 
@@ -332,15 +333,18 @@ namespace ObmeRen
             {
                 if(m_closingThreadMtx != null)
                 {
-                    m_closingThreadMtx.ReleaseMutex();
                     gNewTimer = true;
+                    m_closingThreadMtx.ReleaseMutex();
                 }
           
                 m_mainCloseThread.Join();
+                gNewTimer = false;
             }
 
             GC.Collect();
 
+            // The caller holds the new mutex, so the countdown waits its full time unless released above.
+            m_closingThreadMtx = new Mutex(true);
             m_mainCloseThread = new Thread(waitSecHideATPView);
             m_mainCloseThread.Start();
         }
@@ -352,15 +356,17 @@ namespace ObmeRen
                 m_closingThreadMtx = new Mutex();
             }
           
+            bool acquired = false;
             try
             {
                 // This waits up to 20 seconds (20 * 1000 ms) before collapsing the panel, unless a
                 // newer countdown cuts it short.
-                m_closingThreadMtx.WaitOne(20 * 1000);
+                acquired = m_closingThreadMtx.WaitOne(20 * 1000);
             }
             finally
             {
-                m_closingThreadMtx.ReleaseMutex();
+                if (acquired)
+                    m_closingThreadMtx.ReleaseMutex();
             }
 
             // The flag is cleared here so the next countdown is not cancelled by a stale request.

@@ -11,6 +11,8 @@ namespace ObmeRen {
 
         private string m_oldStatus = "";
 
+        private agentGuiOptionLevel m_oldLevel = agentGuiOptionLevel.Normal;
+
         private agentGuiOptionLevel statusLevel = agentGuiOptionLevel.Normal;
 
         private CaptureClientStyle m_catureStyle = CaptureClientStyle.Instance;
@@ -173,10 +175,12 @@ System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState
         {
 
 
-            if (this.CreateGraphics().DpiX == CaptureClientStyle.HIGH_RES_MIN)
+            Graphics graphics = this.CreateGraphics();
+            if (graphics.DpiX == CaptureClientStyle.HIGH_RES_MIN)
             {
                 this.SectionHeaderIconLbl.TextAlign = ContentAlignment.BottomLeft;
             }
+            graphics.Dispose();
             
         }
 
@@ -187,7 +191,10 @@ System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState
                 return;
             }
 
-            m_oldStatus = endPointStatus;
+            if (!m_isThreatDected) {
+                m_oldStatus = endPointStatus;
+                m_oldLevel = statusLevel;
+            }
 
             m_isThreatDected = true;
 
@@ -264,7 +271,7 @@ System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState
                     try {
                         HeaderLbl.Text = (string)m_textTable["noThreatDetected".ToLower()];
                         if (m_oldStatus != "") {
-                            updateEndpointStatusStringAndIcon(m_oldStatus, statusLevel, true);
+                            updateEndpointStatusStringAndIcon(m_oldStatus, m_oldLevel, true);
                         }
                     } catch {
                         HeaderLbl.Text = (string)m_textTable["noThreatDetected".ToLower()];
@@ -279,7 +286,7 @@ System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState
 
             HeaderLbl.Text = (string)m_textTable["noThreatDetected".ToLower()];
             if (m_oldStatus != "") {
-                updateEndpointStatusStringAndIcon(m_oldStatus, statusLevel, true);
+                updateEndpointStatusStringAndIcon(m_oldStatus, m_oldLevel, true);
             }
 
         }
@@ -505,6 +512,7 @@ System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState
 
 
             e.Graphics.DrawArc(myPen, r, 180, 180);
+            myPen.Dispose();
         }
 
         private void DashboardHeaderStatus_Resize(object sender, EventArgs e)

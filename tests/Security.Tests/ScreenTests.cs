@@ -178,6 +178,41 @@ namespace Security.Tests
             });
         }
 
+        [Fact]
+        public void DashboardShowsTheThreatProtectionDownload()
+        {
+            m_win.Show();
+            TestData.SetGeneral("config.db", TestData.RegisteredConfig);
+            TestData.SetGeneral("agents.db", TestData.With(TestData.ProtectedAgents, "NextGenAvActiveThreat", 0, "NextGenAvPackageDownloading", 1));
+            Dashboard dash = Screen<Dashboard>();
+            AssertShows(Part(dash, "Header"), "HeaderLbl", "APPLYING POLICY", "EndpointStatusUserLbl", "    Downloading Threat Protection");
+            TestData.SetGeneral("agents.db", TestData.With(TestData.ProtectedAgents, "NextGenAvActiveThreat", 0));
+            AssertShows(Part(dash, "Header"), "HeaderLbl", "NO THREAT DETECTED");
+        }
+
+        // A file Capture ATP analyses shows on the dashboard, then its verdict, until the panel hides.
+        [Fact]
+        public void DashboardShowsACaptureAtpAnalysisThenHidesItsVerdict()
+        {
+            m_win.Show();
+            Action<int, string> result = (action, status) => TestData.Exec("threats.db",
+                "INSERT INTO actions (threatId, file, time, action, status, result) VALUES ('dash-atp-1', @p0, '2024-06-07 08:09:10', @p1, 1, @p2);",
+                @"C:\Temp\dash-sample.exe", action, "{\"MethodOutput\":{\"status\":\"" + status + "\",\"file_type\":\"PE32\",\"sha256\":\"cd34\"}}");
+            result(4, "running");
+            ATPDashboardItem item = null;
+            Assert.True(Until(() => (item = m_win.OnUi(() => MainWindow.All(Screen<Dashboard>()).OfType<ATPDashboardItem>().First())).Height > 0));
+            Func<float> row = () => m_win.OnUi(() => ((TableLayoutPanel)item.Parent).RowStyles[0].Height);
+            result(4, "bad");
+            Assert.True(Until(() => Text(item, "verdictInfoLbl").Contains("Malicious file detected")));
+            Assert.False(Until(() => row() == 0, 10));
+            // A later verdict, the file quarantined, shows for the full time again.
+            result(3, "bad");
+            Assert.True(Until(() => Text(item, "verdictInfoLbl").Contains("Quarantined")));
+            Assert.False(Until(() => row() == 0, 15));
+            Assert.True(Until(() => row() == 0, 20));
+            TestData.Exec("threats.db", "DELETE FROM actions WHERE threatId = 'dash-atp-1';");
+        }
+
         // ----- ThreatFrm -----
 
         [Fact]
