@@ -292,8 +292,7 @@ namespace Security.Tests
             int before = MainWindow.Requests().Length;
 
             // The second click comes before the first click's scan thread has run.
-            MethodInfo onClick = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
-            m_win.Form.BeginInvoke((MethodInvoker)(() => { onClick.Invoke(button, new object[] { EventArgs.Empty }); onClick.Invoke(button, new object[] { EventArgs.Empty }); }));
+            m_win.Click(button, button);
             Assert.True(Until(() => RequestsAfter(before).Count(r => r == ScanRequest) == 2 && button.buttonText == "Abort Scan", 10), "the window hangs");
 
             m_win.Click(button);

@@ -213,12 +213,12 @@ namespace Security.Tests
         }
 
         /// <summary>
-        /// A user's click on the control, raised on the UI thread.
+        /// A user's clicks on the controls, raised one right after another on the UI thread.
         /// </summary>
-        public void Click(Control c)
+        public void Click(params Control[] controls)
         {
             MethodInfo onClick = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
-            Form.BeginInvoke((MethodInvoker)(() => onClick.Invoke(c, new object[] { EventArgs.Empty })));
+            Form.BeginInvoke((MethodInvoker)(() => { foreach (Control c in controls) onClick.Invoke(c, new object[] { EventArgs.Empty }); }));
         }
 
         // The lines the program has sent to the service so far.
