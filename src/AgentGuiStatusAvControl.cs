@@ -210,8 +210,8 @@ namespace ObmeRen
 
             // The code is hexadecimal, e.g. "263A" gives 9786; values outside the Unicode range or
             // in the surrogate range make ConvertFromUtf32 throw.
-            int input2 = int.Parse(unicodeHexChar, System.Globalization.NumberStyles.HexNumber);
-            string utf32 = System.Char.ConvertFromUtf32(input2).ToString();
+            int codePoint = int.Parse(unicodeHexChar, System.Globalization.NumberStyles.HexNumber);
+            string symbol = System.Char.ConvertFromUtf32(codePoint).ToString();
 
             if (lbl.InvokeRequired)
             {
@@ -219,12 +219,12 @@ namespace ObmeRen
                 {
                     lbl.BeginInvoke(new MethodInvoker(() =>
                     {
-                        lbl.Text = utf32;
+                        lbl.Text = symbol;
                     }));
                 }
                 return;
             }
-            lbl.Text = utf32;
+            lbl.Text = symbol;
         }
         private void paintBackgrounds()
         {

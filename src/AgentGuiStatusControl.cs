@@ -414,8 +414,8 @@ namespace ObmeRen
                 return false;
             }
 
-            Control tcolControlCol = AgentGuiOptionsIndicatorPnl.GetControlFromPosition(0, row);
-            if (tcolControlCol == null)
+            Control textControlCol = AgentGuiOptionsIndicatorPnl.GetControlFromPosition(0, row);
+            if (textControlCol == null)
             {
                 return false;
             }
@@ -423,7 +423,7 @@ namespace ObmeRen
             try
             {
                 Label iconLbl = (Label)iconControlCol;
-                Label txtLbl = (Label)tcolControlCol;
+                Label txtLbl = (Label)textControlCol;
 
                 if (!CaptureUtils.updateLabelIconFromLevel(m_catureStyle, iconLbl, newLevel, true))
                 {
@@ -689,18 +689,18 @@ namespace ObmeRen
             txtLbl.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             txtLbl.Dock = System.Windows.Forms.DockStyle.Top;
 
-            int rowCount = AgentGuiOptionsIndicatorPnl.RowCount-1;
+            int rowNum = AgentGuiOptionsIndicatorPnl.RowCount-1;
 
 
-            AgentGuiOptionsIndicatorPnl.Controls.Add(txtLbl, 0, rowCount);
-            AgentGuiOptionsIndicatorPnl.Controls.Add(iconLbl, 1, rowCount);
+            AgentGuiOptionsIndicatorPnl.Controls.Add(txtLbl, 0, rowNum);
+            AgentGuiOptionsIndicatorPnl.Controls.Add(iconLbl, 1, rowNum);
 
             // Appended last, only after the row exists, so the header colour counts it.
             m_optionRowLevels.Add(level);
 
             updateAgentSectionIcon();
 
-            return rowCount;
+            return rowNum;
         }
 
         private void AgentGuiStatusControl_Load()

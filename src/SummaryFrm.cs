@@ -224,10 +224,10 @@ namespace ObmeRen
             if (lastUpdatedTime == "")
                 lastUpdatedTime = LocalizationUtils.isEnglish() ? "Client not registered" : (string)m_textTable["notregistered"];
             CaptureUtils.UpdateControlText(lastUpdatedTime, policyUpdateLbl);
-            string hostState = CaptureUtils.getUserIdentity();
-            if (hostState == "")
-                hostState = "Unknown";
-            CaptureUtils.UpdateControlText(hostState, userIdLbl);
+            string userId = CaptureUtils.getUserIdentity();
+            if (userId == "")
+                userId = "Unknown";
+            CaptureUtils.UpdateControlText(userId, userIdLbl);
             CaptureUtils.UpdateControlText(getLicTypeString(), licTypeLbl);
             string licStatus = getLicStatus();
             if (licStatus == "")

@@ -956,8 +956,8 @@ namespace ObmeRen
                 m_bigSize = false;
             }
             threatsTbl.Size = threatSize;
-            int UserControl1_ScrollPosition = System.Windows.Forms.SystemInformation.VerticalScrollBarWidth;
-            threatsTbl.Padding = new Padding(0, 0, UserControl1_ScrollPosition, 0); // moves TableLayoutPanel1 inside the UserControl
+            int vertScrollWidth = System.Windows.Forms.SystemInformation.VerticalScrollBarWidth;
+            threatsTbl.Padding = new Padding(0, 0, vertScrollWidth, 0); // moves TableLayoutPanel1 inside the UserControl
 
         }
         /// <summary>
@@ -992,8 +992,8 @@ namespace ObmeRen
                 threatSize.Height -= 400;
             }
             threatsTbl.Size = threatSize;
-            int UserControl1_ScrollPosition = System.Windows.Forms.SystemInformation.VerticalScrollBarWidth;
-            threatsTbl.Padding = new Padding(0, 0, UserControl1_ScrollPosition, 0); // moves TableLayoutPanel1 inside the UserControl
+            int vertScrollWidth = System.Windows.Forms.SystemInformation.VerticalScrollBarWidth;
+            threatsTbl.Padding = new Padding(0, 0, vertScrollWidth, 0); // moves TableLayoutPanel1 inside the UserControl
 
         }
 

@@ -122,8 +122,8 @@ namespace ObmeRen
             CaptureUtils.updateControlForeColor(this.threatTimeLbl, m_catureStyle.Dark_Text_Color);
             CaptureUtils.updateControlForeColor(this.threatIconLbl, m_catureStyle.threat_icon_color);
             CaptureUtils.updateControlForeColor(this.HashLbl, m_catureStyle.Dark_Text_Color);
-            Color undoColor = CaptureUtils.getColorFromAgentOptionLevel(m_catureStyle, agentGuiOptionLevel.Info);
-            CaptureUtils.updateControlForeColor(this.InfoIconLb, undoColor);
+            Color infoColor = CaptureUtils.getColorFromAgentOptionLevel(m_catureStyle, agentGuiOptionLevel.Info);
+            CaptureUtils.updateControlForeColor(this.InfoIconLb, infoColor);
 
         }
 

@@ -100,7 +100,7 @@ namespace ObmeRen
         ////Code should be called from the GUI thread
         private void _handleWebEventDBChanged( List<WebProtectionItemInfo> data )
         {
-            bool _bool = false;
+            bool newItemAdded = false;
             // The copy is sorted by threatID under the default string comparer. Each new row is
             // moved to child index 0, so the greatest threatID processed ends up at the top of the
             // list.
@@ -123,12 +123,12 @@ namespace ObmeRen
                     updateItemViewRow( threatRow.threatID, this.wcfItemsTbl.RowCount - 1);
                     CaptureUtils.updateControl(this.wcfItemsTbl);
                     updateSize();
-                    _bool = true;
+                    newItemAdded = true;
                 }
             }
             // Renumbering, trimming and the header text run only when at least one new row was
             // added in this batch.
-            if ( _bool == true )
+            if ( newItemAdded == true )
             {
                 // setFormCpy must have been called before the first new event arrives, since
                 // m_frm1Cpy starts as null.

@@ -56,7 +56,7 @@ namespace ObmeRen
         /// Follow-up pass started 3 s after an event-driven config pass. It picks up writes that
         /// landed after the last pass but raised no further event.
         /// </summary>
-        Thread configBDthreaDBThread;
+        Thread configDBThread;
         /// <summary>
         /// Follow-up pass for the agents database, with the same 3 s delay as the config one.
         /// </summary>
@@ -354,16 +354,16 @@ namespace ObmeRen
             // reference is dropped. Only the newest follow-up is tracked.
             if (orginal)
             {
-                if (configBDthreaDBThread != null)
+                if (configDBThread != null)
                 {
-                    configBDthreaDBThread.Join(0);
-                    configBDthreaDBThread = null;
+                    configDBThread.Join(0);
+                    configDBThread = null;
 
                 }
                 // The delayed pass uses orginal false, so it does not schedule yet another
                 // follow-up.
-                configBDthreaDBThread = new Thread((() => { Thread.Sleep(3000);handleConfigDBChanges(false); }));
-                configBDthreaDBThread.Start();
+                configDBThread = new Thread((() => { Thread.Sleep(3000);handleConfigDBChanges(false); }));
+                configDBThread.Start();
             }
         }
 
@@ -595,12 +595,12 @@ namespace ObmeRen
             try
             {
                 DataTable dt = new DataTable();
-                using (var m_confgisConnection = new SQLiteConnection(connectStr))
+                using (var connection = new SQLiteConnection(connectStr))
                 {
                     try
                     {
-                        m_confgisConnection.Open();
-                        using (SQLiteCommand comm = new SQLiteCommand("SELECT key, CAST( value AS TEXT ) value FROM general", m_confgisConnection))
+                        connection.Open();
+                        using (SQLiteCommand comm = new SQLiteCommand("SELECT key, CAST( value AS TEXT ) value FROM general", connection))
                         {
                             try
                             {
@@ -626,7 +626,7 @@ namespace ObmeRen
                                 dt = null;
                             }
                         }
-                        m_confgisConnection.Close();
+                        connection.Close();
                         return dt;
                     }catch (Exception ex)
                     {
