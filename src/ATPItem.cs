@@ -194,14 +194,13 @@ namespace ObmeRen
 
         private void handleATPItemClicked()
         {
-            string text = this.m_action;
             string item = (LocalizationUtils.isJapanese()) ? (string)m_textTable["threatid"] : "ThreatID:";
             // atpTimeLbl.Text already carries its "Last Updated: " prefix, so it is not added
             // again here.
             var info = this.m_fullPath + "\n" + this.atpTimeLbl.Text + "\n" + item + " " + this.m_threatID;
             ccMessageBox ccMessageBox = new ccMessageBox();
             ccMessageBox.setMsgText(info);
-            ccMessageBox.setTitleText(text);
+            ccMessageBox.setTitleText(this.m_action);
             ccMessageBox.setImageAsText(this.atpIconLbl.Text, this.atpIconLbl.ForeColor);
             ccMessageBox.setButtons(false, false, false, true);
             ccMessageBox.Width = 596;

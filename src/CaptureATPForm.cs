@@ -603,9 +603,7 @@ namespace ObmeRen
         {
             this.atpItemsTbl.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, (CaptureClientStyle.ATP_THREAT_ITEM_HEIGTH + 10)));
             this.atpItemsTbl.Controls.Add(newThreatEntry);
-            int newRowCount = this.atpItemsTbl.Controls.Count;
-
-            this.atpItemsTbl.RowCount = newRowCount;
+            this.atpItemsTbl.RowCount = this.atpItemsTbl.Controls.Count;
 
             // Keeps the item's current maximum width and caps its height at the item height
             // constant.

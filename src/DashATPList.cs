@@ -191,8 +191,7 @@ namespace ObmeRen
                 atpDashTable.Controls.Add(dashItem);
 
                 // RowCount follows the number of controls, so each added control gets its own row.
-                Int32 row = atpDashTable.Controls.Count;
-                atpDashTable.RowCount = row;
+                atpDashTable.RowCount = atpDashTable.Controls.Count;
 
                 dashItem.Dock = DockStyle.Fill;
 
@@ -244,8 +243,7 @@ namespace ObmeRen
             agentGuiOptionLevel updateLevel = agentGuiOptionLevel.Major;
             if (item.isDone)
             {
-                var padd = new Padding(0, 0, 0, 0);
-                atpDashItem.Padding = padd;
+                atpDashItem.Padding = new Padding(0, 0, 0, 0);
                 atpDashItem.setVerdictInfo(item.action, "", "");
                 atpDashItem.setVerdictTimeIfoLbl(item.localTime);
                 updateLevel = agentGuiOptionLevel.Critical;
@@ -390,7 +388,6 @@ namespace ObmeRen
 
         public void updateSz(Size newSz)
         {
-            newSz.Width = newSz.Width;
             // For example, height 500 with the table at Top 10 and Margin.Top 5 gives a minimum
             // height of 480 and a table height of 465. The table width is left unbounded.
             newSz.Height -= 20;

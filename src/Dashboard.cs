@@ -1196,8 +1196,7 @@ namespace ObmeRen
             activeMsg = (string)m_textTable["sslcertificateenforcement"] + ": " + activeMsg;
             this.SSLEnforcementControl.setPolicyMode(isEnforcedLevel, activeMsg);
 
-            DateTime datTime = DateTime.Now;
-            this.SSLEnforcementControl.updateDatTS(datTime.ToString("h:mmtt MMM dd, yyyy"));
+            this.SSLEnforcementControl.updateDatTS(DateTime.Now.ToString("h:mmtt MMM dd, yyyy"));
 
 
         }

@@ -245,8 +245,7 @@ namespace ObmeRen
             {
                 foreach (Control control in collection)
                 {
-                    Type tableType = control.GetType();
-                    if (tableType == typeof(TableLayoutPanel))
+                    if (control.GetType() == typeof(TableLayoutPanel))
                     {
                         LocalizationUtils.GetSubControls(control.Controls, table);
                     }

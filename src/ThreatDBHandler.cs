@@ -707,10 +707,9 @@ namespace ObmeRen
         /// </summary>
         private ThreatATPInfo runActionQry(string qryStr,string connectStr, bool isAtp=false, string threatIdParam=null)
         {
-            string connectionStr = connectStr;
             try
             {
-                using (SQLiteConnection conn = new SQLiteConnection(connectionStr))
+                using (SQLiteConnection conn = new SQLiteConnection(connectStr))
                 {
                     try
                     {

@@ -804,8 +804,7 @@ namespace ObmeRen
         {
             threatsTbl.RowStyles.Add(new RowStyle(SizeType.Absolute, CaptureClientStyle.ATP_THREAT_ITEM_HEIGTH + 20));
             threatsTbl.Controls.Add(newThreatEntry);
-            int tblCnt = threatsTbl.Controls.Count;
-            threatsTbl.RowCount = tblCnt;
+            threatsTbl.RowCount = threatsTbl.Controls.Count;
             Size newSize = new Size(newThreatEntry.Width, CaptureClientStyle.ATP_THREAT_ITEM_HEIGTH + 10);
             CaptureUtils.updateControlMaxSize(newThreatEntry, newSize);
             newThreatEntry.Dock = DockStyle.Fill;

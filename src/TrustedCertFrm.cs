@@ -288,8 +288,7 @@ namespace ObmeRen
             // One AutoSize row per entry keeps RowCount equal to Controls.Count, e.g. three
             // entries give RowCount 3.
             certTable.RowStyles.Add(new RowStyle(SizeType.AutoSize));
-            int count = certTable.Controls.Count;
-            certTable.RowCount = count;
+            certTable.RowCount = certTable.Controls.Count;
             newCertEntry.Dock = DockStyle.Fill;
             newCertEntry.AutoSizeMode = AutoSizeMode.GrowAndShrink;
         }

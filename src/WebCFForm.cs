@@ -495,8 +495,7 @@ namespace ObmeRen
             // between items.
             this.wcfItemsTbl.RowStyles.Add(new RowStyle(SizeType.Absolute, CaptureClientStyle.ATP_THREAT_ITEM_HEIGTH + 10));
             this.wcfItemsTbl.Controls.Add(newThreatEntry);
-            int controlCount = this.wcfItemsTbl.Controls.Count;
-            this.wcfItemsTbl.RowCount = controlCount;
+            this.wcfItemsTbl.RowCount = this.wcfItemsTbl.Controls.Count;
             Size newSize = new Size(newThreatEntry.MaximumSize.Width, CaptureClientStyle.ATP_THREAT_ITEM_HEIGTH);
             CaptureUtils.updateControlMaxSize(newThreatEntry, newSize);
             newThreatEntry.Dock = DockStyle.Fill;
