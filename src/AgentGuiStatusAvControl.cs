@@ -211,7 +211,7 @@ namespace ObmeRen
             // The code is hexadecimal, e.g. "263A" gives 9786; values outside the Unicode range or
             // in the surrogate range make ConvertFromUtf32 throw.
             int codePoint = int.Parse(unicodeHexChar, System.Globalization.NumberStyles.HexNumber);
-            string symbol = System.Char.ConvertFromUtf32(codePoint).ToString();
+            string symbol = System.Char.ConvertFromUtf32(codePoint);
 
             if (lbl.InvokeRequired)
             {

@@ -683,7 +683,7 @@ namespace ObmeRen
             AgentGuiOptionsIndicatorPnl.RowStyles.Add(new RowStyle(SizeType.Absolute, 20));
 
 
-            iconLbl.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right));
+            iconLbl.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
             iconLbl.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
             txtLbl.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -744,7 +744,7 @@ namespace ObmeRen
             }
 
             int this_unicode = int.Parse(unicodeHexChar, System.Globalization.NumberStyles.HexNumber);
-            String symbol = Char.ConvertFromUtf32(this_unicode).ToString();
+            String symbol = Char.ConvertFromUtf32(this_unicode);
 
             if (lbl.InvokeRequired)
             {

@@ -189,7 +189,7 @@ namespace ObmeRen
             // Values outside the Unicode range, or in the surrogate range, make ConvertFromUtf32
             // throw.
             int decVal = Int32.Parse(unicodeHexChar, System.Globalization.NumberStyles.HexNumber);
-            string value = Char.ConvertFromUtf32(decVal).ToString();
+            string value = Char.ConvertFromUtf32(decVal);
 
             if (lbl.InvokeRequired)
             {

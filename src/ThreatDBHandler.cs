@@ -765,7 +765,7 @@ namespace ObmeRen
                                         atpInfo.localTime = convertUTCTimeStringToLocalTimeString(time);
                                         // Negative or failed conversions come back as 0 or wrap
                                         // when cast to ulong.
-                                        atpInfo.localTimeUint64 = (ulong)convertUTCTimeStringToLocalTimeUlong(time.ToString());
+                                        atpInfo.localTimeUint64 = (ulong)convertUTCTimeStringToLocalTimeUlong(time);
 
                                         int lastRowId = Convert.ToInt32(reader["id"]);
                                         
