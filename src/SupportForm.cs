@@ -9,7 +9,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 
-using MessageDialog = System.Windows.Forms.MessageBox;
 
 using System.Web;
 using System.Drawing.Text;
