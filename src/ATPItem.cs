@@ -107,12 +107,12 @@ namespace ObmeRen
             // The number is -1 until updateItemNumber is called, so a path set earlier reads "-1)
             // ...".
             path = Convert.ToString(this.m_itemNum) + ") " + path;
-            if (path.Length > 65)
+            if (path.Length > MAX_PATH_LEN)
             {
                 // Keeps the first and last 31 characters around "...", so the label never exceeds
                 // 65 characters. For example, a 100-character numbered path becomes 31 + 3 + 31 =
                 // 65. The item-number prefix counts toward this length.
-                path = path.Substring(0, 31) + "..." + path.Substring(path.Length - 31, 31);
+                path = path.Substring(0, MAX_PATH_LEN_HALF) + "..." + path.Substring(path.Length - MAX_PATH_LEN_HALF, MAX_PATH_LEN_HALF);
             }
             CaptureUtils.UpdateControlText(path, this.atpPathLbl);
         }

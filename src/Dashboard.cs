@@ -35,8 +35,7 @@ namespace ObmeRen
         string m_atpUpdate = "";
         string m_atpStatus = "";
         /// <summary>
-        /// These are values of m_dbHandler.avUpgradingValue; the literals 2 and 3 in
-        /// updateEndpointStatus stand for the same states.
+        /// These are values of m_dbHandler.avUpgradingValue.
         /// </summary>
         const int NEXT_GEN_AV_UPGRADING_PREPARING = 1;
         const int NEXT_GEN_AV_UPGRADING_IN_PROGRESS = 2;
@@ -296,10 +295,9 @@ namespace ObmeRen
             }
             else { // No downloading
 
-                // 2 is NEXT_GEN_AV_UPGRADING_IN_PROGRESS, and agentUpgradeTypeValue 2 is the
-                // install type. The early return keeps the spinner running and leaves the header
-                // untouched.
-                if ((m_dbHandler.avUpgradingValue == 2) && (m_dbHandler.agentUpgradeTypeValue == 2))
+                // agentUpgradeTypeValue 2 is the install type. The early return keeps the spinner
+                // running and leaves the header untouched.
+                if ((m_dbHandler.avUpgradingValue == NEXT_GEN_AV_UPGRADING_IN_PROGRESS) && (m_dbHandler.agentUpgradeTypeValue == 2))
                 {
                     string str_Install = "     " + (string)m_textTable["installing1"] + "...";
                     this.ThreatProctionAgent.setBackColor(agentGuiOptionLevel.Minor);
@@ -307,8 +305,7 @@ namespace ObmeRen
                     this.ThreatProctionAgent.turnOnSpinner();
                     return;
                 }
-                // 3 is NEXT_GEN_AV_UPGRADING_SUCCESS.
-                if (m_dbHandler.avUpgradingValue == 3)
+                if (m_dbHandler.avUpgradingValue == NEXT_GEN_AV_UPGRADING_SUCCESS)
                 {
                     this.ThreatProctionAgent.setBackColor(agentGuiOptionLevel.Normal);
                 }
