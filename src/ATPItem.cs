@@ -45,9 +45,6 @@ namespace ObmeRen
         }
         #endregion
 
-        #region Proprieties
-        #endregion
-
         #region Events
         public void setThreatID(string threatID)
         {

@@ -272,8 +272,8 @@ namespace ObmeRen
                         }
                         // Example: the counter is 1 after an event, this read makes it 0, and the
                         // loop ends unless another event sets 1 during the pass. A first read with
-                        // the counter at 0 makes it -1, which also ends the loop, and line 265
-                        // restores 0.
+                        // the counter at 0 makes it -1, which also ends the loop, and the reset
+                        // after the loop restores 0.
                         m_configReread--;
                         // Update all changed values here
                         m_tenantName = getTenantName(tbl);
